@@ -1,0 +1,9 @@
+namespace BarcodePrinter_API.Emulation.PPLZ
+{
+	/// <summary>
+	/// Empty holder for namespace documentation.
+	/// </summary>
+	internal class NamespaceDoc
+	{
+	}
+}
