@@ -55,7 +55,7 @@ namespace BarcodePrinter_API.Comm
             {
                 writeTimeout = value;
                 if (null != tcpClient)
-                    tcpClient.SendTimeout = value;
+                    tcpClient.Client.SendTimeout = value;
             }
             get { return writeTimeout; }
         }
@@ -69,7 +69,7 @@ namespace BarcodePrinter_API.Comm
             {
                 readTimeout = value;
                 if (null != tcpClient)
-                    tcpClient.ReceiveTimeout = value;
+                    tcpClient.Client.ReceiveTimeout = value;
             }
             get { return readTimeout; }
         }
@@ -484,8 +484,8 @@ namespace BarcodePrinter_API.Comm
                 try
                 {
                     tcpClient = new TcpClient(Address.AddressFamily);
-                    tcpClient.SendTimeout = WriteTimeout;
-                    tcpClient.ReceiveTimeout = ReadTimeout;
+                    tcpClient.Client.SendTimeout = WriteTimeout;
+                    tcpClient.Client.ReceiveTimeout = ReadTimeout;
                     // Disables Nagle so short print commands are sent at once instead of being
                     // held back for coalescing.
                     tcpClient.Client.NoDelay = true;

@@ -7,7 +7,7 @@ namespace BarcodePrinter_API.Comm
     using System.Windows.Forms;
     using System.Net;
     using System.Linq;
-    using TCPDialog;
+    using static TCPDialog;
 
     /// <summary>
     /// Dialog for one IP address and port. When MultiSelect is true it also keeps a checkable list
