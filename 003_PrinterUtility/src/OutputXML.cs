@@ -63,10 +63,10 @@ namespace Printer_Utility
                         if (string.IsNullOrEmpty(portInfo))
                         {
                             string[] list = GetDevicePaths(m_vidlist);
-                            // With no USB port info, the first matching device is used. An empty
-                            // list throws IndexOutOfRangeException here.
-                            portInfo = list[0];
+                            // With no USB port info, the first matching device is used. index is
+                            // set first, so an empty list (IndexOutOfRangeException) ends the loop.
                             index = -1;
+                            portInfo = list[0];
                         }
                         else
                         {
@@ -1421,7 +1421,8 @@ namespace Printer_Utility
                 }
                 else
                 {
-                    strSend += string.Format("{0},{1},{2};", (int)INFO_PARAMETER_CODE.WLAN_AUTHENTICATION, 1, appinfo.Parameter_WLAN_Authentication);
+                    data = appinfo.Parameter_WLAN_Authentication.ToString();
+                    strSend += string.Format("{0},{1},{2};", (int)INFO_PARAMETER_CODE.WLAN_AUTHENTICATION, data.Length, data);
                 }
 
                 if (isGet)
@@ -1731,7 +1732,7 @@ namespace Printer_Utility
             else
             {
                 strSend = Constant.strSpecial
-                    + "\x1B\x1Bsetnvrs " + commandCount.ToString() + Environment.NewLine
+                    + "\x1B\x1Bsetnvrs " + commandCount.ToString() + "\r\n"
                     + strSend
                     + Constant.strReboot1
                     + Constant.strExit;

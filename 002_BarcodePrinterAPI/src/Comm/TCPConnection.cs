@@ -560,7 +560,9 @@ namespace BarcodePrinter_API.Comm
             {
                 try
                 {
-                    if (null != tcpClient)
+                    // A socket that never connected (a failed Open) has nothing to shut down;
+                    // the finally below closes it, so Open's own exception stands.
+                    if (null != tcpClient && tcpClient.Connected)
                     {
                         // The send side is shut first, then incoming data is drained until the
                         // peer closes. The printer therefore sees the end of the stream before the
