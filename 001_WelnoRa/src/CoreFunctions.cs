@@ -212,7 +212,7 @@ namespace WelnoRa
                 var tempDir = new DirectoryInfo(Path.GetTempPath());
                 // The temp root itself is kept. Only files older than one day and subfolders are
                 // removed.
-                TryDeleteDirectoryRecursive(tempDir, DateTime.Now.AddDays(-1), deleteRoot:false);
+                TryDeleteDirectoryRecursive(tempDir, DateTime.UtcNow.AddDays(-1), deleteRoot:false);
             }
             catch (Exception ex)
             {
@@ -232,7 +232,7 @@ namespace WelnoRa
                 // Read-only files are skipped rather than forced.
                 if (file.IsReadOnly)
                     continue;
-                var lastWriteTimeUtc = file.LastAccessTimeUtc;
+                var lastWriteTimeUtc = file.LastWriteTimeUtc;
                 if (lastWriteTimeUtc < notAfter)
                     TryDeleteFile(file);
             }
@@ -692,7 +692,7 @@ namespace WelnoRa
 
             if (Properties.Settings.Default.CombiAccount == true)
             {
-                if (Properties.Settings.Default.Username == string.Empty || Properties.Settings.Default.Password == string.Empty)
+                if (Properties.Settings.Default.SecondaryUsername == string.Empty || Properties.Settings.Default.SecondaryPassword == string.Empty)
                 {
                     MessageBox.Show("The secondary username and/or password are missing for Combi Account configuration.", "WelnoRa", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     requirementsChecked = false;

@@ -181,6 +181,7 @@ namespace WelnoRa
             this.ChkRfid.Font = new System.Drawing.Font("Verdana", 10F);
             this.ChkRfid.Location = new System.Drawing.Point(158, 26);
             this.ChkRfid.Name = "ChkRfid";
+            this.ChkRfid.CheckedChanged += new System.EventHandler(this.ChkRfid_CheckedChanged);
             this.ChkRfid.Size = new System.Drawing.Size(94, 21);
             this.ChkRfid.TabIndex = 25;
             this.ChkRfid.Text = "Run RFID";
@@ -192,6 +193,7 @@ namespace WelnoRa
             this.ChkFingerprint.Font = new System.Drawing.Font("Verdana", 10F);
             this.ChkFingerprint.Location = new System.Drawing.Point(17, 26);
             this.ChkFingerprint.Name = "ChkFingerprint";
+            this.ChkFingerprint.CheckedChanged += new System.EventHandler(this.ChkFingerprint_CheckedChanged);
             this.ChkFingerprint.Size = new System.Drawing.Size(133, 21);
             this.ChkFingerprint.TabIndex = 24;
             this.ChkFingerprint.Text = "Run fingerprint";

@@ -467,7 +467,7 @@ namespace WelnoRa.Helpers
                 var nodeName = xmlNode.Attributes["name"].InnerXml;
 
                 // Get value from the xml file
-                var nodeValue = xmlNode.FirstChild.InnerXml;
+                var nodeValue = xmlNode.FirstChild.InnerText;
 
                 switch (nodeName)
                 {
