@@ -247,6 +247,14 @@ namespace Tests
         [Fact]
         public void CalibrateNowOnTheSettingsScreen()
         {
+            string tool = Path.Combine(root, "pf", "eGalaxTouch");
+            Directory.Move(tool, tool + ".away");
+            using (DialogWatcher dialogs = new DialogWatcher())
+            {
+                new CoreFunctions().CalibrateTouchscreen();
+                Assert.Equal(new[] { "Galaxytouch driver not found" }, dialogs.Messages);
+            }
+            Directory.Move(tool + ".away", tool);
             using (SettingsForm form = new SettingsForm())
             {
                 form.Show();
@@ -254,12 +262,6 @@ namespace Tests
                 Assert.Equal(LauncherSettings.Default.LastCalibration, form.Controls.Find("LabelLastCalibration", true)[0].Text);
             }
             Assert.Equal(new[] { "xAuto4ptscal.exe" }, Record());
-            Directory.Delete(Path.Combine(root, "pf", "eGalaxTouch"), true);
-            using (DialogWatcher dialogs = new DialogWatcher())
-            {
-                new CoreFunctions().CalibrateTouchscreen();
-                Assert.Equal(new[] { "Galaxytouch driver not found" }, dialogs.Messages);
-            }
         }
 
         private Process StartWebService(int port, string settingsFile)

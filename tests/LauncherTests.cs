@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Windows.Forms;
 using WelnoRa;
 using WelnoRa.Helpers;
 using Xunit;
@@ -26,6 +27,9 @@ namespace Tests
                 form.TxtSecondaryUsername.Text = "second";
                 form.BtnSave.PerformClick();
             }
+            // Save & close ends with Application.Exit: take its quit message here, so it does not
+            // end the next test's dialog.
+            Application.DoEvents();
             LauncherSettings.Default.Username = "changed in memory";
             LauncherSettings.Default.Reload();
             Assert.Equal("operator 1", LauncherSettings.Default.Username);

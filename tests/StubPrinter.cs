@@ -69,4 +69,29 @@ namespace Tests
             File.Delete(RecordPath);
         }
     }
+
+    /// <summary>
+    /// The stand-in printer behind a pseudo-terminal (socat), opened as a serial port with
+    /// stubs/serialpty.c preloaded.
+    /// </summary>
+    public sealed class SerialPrinter : IDisposable
+    {
+        public readonly StubPrinter Printer = new StubPrinter();
+        public readonly string PortName = Path.Combine(Path.GetTempPath(), "pty-" + Guid.NewGuid().ToString("N"));
+        private readonly Process socat;
+
+        public SerialPrinter()
+        {
+            socat = Process.Start(new ProcessStartInfo("socat",
+                "pty,raw,echo=0,link=" + PortName + " tcp:127.0.0.1:" + Printer.Port) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !File.Exists(PortName); i++) Thread.Sleep(50);
+        }
+
+        public void Dispose()
+        {
+            socat.Kill();
+            socat.WaitForExit();
+            Printer.Dispose();
+        }
+    }
 }

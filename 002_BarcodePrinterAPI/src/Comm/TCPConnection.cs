@@ -292,10 +292,10 @@ namespace BarcodePrinter_API.Comm
                     asyncReault = netStream.BeginRead(con.asyncReadState.Buffer, 0,
                         con.asyncReadState.Buffer.Length, con.asyncReadCallback, con.asyncReadState);
                     // With the infinite timeout, this returns only once EndReadCallback sets the
-                    // event. The loop then starts the next read.
+                    // event. The loop then starts the next read, unless the printer closed the connection.
                     flag = con.manualReadEvent.WaitOne(TimeoutMilliseconds, true);
                     Debug.Assert(flag);
-                    if (!asyncReault.IsCompleted)
+                    if (!asyncReault.IsCompleted || 0 == con.asyncReadState.Counter)
                     {
                         break;
                     }
@@ -359,10 +359,13 @@ namespace BarcodePrinter_API.Comm
                     NetworkStream netStream = state.Stream as NetworkStream;
                     if (netStream.CanRead)
                     {
-                        int count = netStream.EndRead(asyncResult);
+                            int count = netStream.EndRead(asyncResult);
+                        // 0 bytes: the printer closed its side. Nothing is queued, so Read times
+                        // out, and ThreadProc stops reading.
+                        state.Counter = count;
                         // This uses the field rather than state and checks it for null, because
                         // Close sets asyncReadState to null.
-                        if (null != asyncReadState)
+                        if (null != asyncReadState && 0 < count)
                         {
                             asyncReadState.SendDataToQueue(state.Buffer, 0, count);
                         }

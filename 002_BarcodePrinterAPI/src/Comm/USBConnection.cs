@@ -213,7 +213,7 @@ namespace BarcodePrinter_API.Comm
                     System.Diagnostics.Debug.Assert(isset);
                     // The event was set but the read is not complete, so the signal came from
                     // Close. The loop ends.
-                    if (!result.IsCompleted) break;
+                    if (!result.IsCompleted || null != conn.asyncReadState.ExceptionInfo) break;
                 }
             }
             catch (Exception e) { conn.asyncReadState.ExceptionInfo = e; }
@@ -253,6 +253,8 @@ namespace BarcodePrinter_API.Comm
             try
             {
                 int bytes = state.FStream.EndRead(asyncResult);
+                // 0 bytes: the device is gone. The reader stops and Read reports it.
+                if (0 == bytes) throw new EndOfStreamException();
                 asyncReadState.SendDataToQueue(state.Buffer, 0, bytes);
             }
             catch (Exception e)

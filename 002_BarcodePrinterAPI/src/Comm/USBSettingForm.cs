@@ -271,8 +271,6 @@ namespace BarcodePrinter_API.Comm
                     this.listView_DeviceInfo.Items.Add(item);
                 }
 
-                this.listView_DeviceInfo.EndUpdate();
-
                 #endregion
             }
             catch
@@ -280,6 +278,8 @@ namespace BarcodePrinter_API.Comm
             }
             finally
             {
+                // Ended here, so a failed listing does not leave the list frozen.
+                this.listView_DeviceInfo.EndUpdate();
 
                 #region 追加テスト
                 // Picks the last item whose tooltip equals DevicePath; if none matches, setItem

@@ -39,9 +39,11 @@ namespace BarcodePrinter_API.Util
             try
             {
                 if(string.IsNullOrEmpty(str))   return dec_len;
-                Array.Resize(ref dec, dec_len + str.Length);
+                // Sized by the encoded byte count: a character may take more than one byte.
+                int count = encode.GetByteCount(str);
+                Array.Resize(ref dec, dec_len + count);
                 encode.GetBytes(str, 0, str.Length, dec, dec_len);
-                return (dec_len + str.Length);
+                return (dec_len + count);
             }
             catch
             {
@@ -86,8 +88,7 @@ namespace BarcodePrinter_API.Util
             try
             {
                 if (string.IsNullOrEmpty(str)) return;
-                byte[] new_str = new byte[str.Length];
-                encode.GetBytes(str, 0, str.Length, new_str, 0);
+                byte[] new_str = encode.GetBytes(str);
                 queue.Enqueue(new_str);
             }
             catch
@@ -101,8 +102,7 @@ namespace BarcodePrinter_API.Util
             try
             {
                 if (string.IsNullOrEmpty(str)) return;
-                byte[] new_str = new byte[str.Length];
-                encode.GetBytes(str, 0, str.Length, new_str, 0);
+                byte[] new_str = encode.GetBytes(str);
                 queue.Enqueue(new_str);
             }
             catch

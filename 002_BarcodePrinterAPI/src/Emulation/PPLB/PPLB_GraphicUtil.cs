@@ -383,9 +383,8 @@ namespace BarcodePrinter_API.Emulation.PPLB
 
         internal static bool __IsLetterOrDigit(string str)
         {
-            // The pattern looks for three characters in a row, so strings shorter than three
-            // characters always return true.
-            Regex regex = new Regex(@"[^0-9][^A-Z][^a-z]");
+            // Any character that is not a letter or digit fails the string.
+            Regex regex = new Regex(@"[^0-9A-Za-z]");
             if (regex.IsMatch(str))
                 return false;
             return true;
