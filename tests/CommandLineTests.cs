@@ -121,6 +121,17 @@ namespace Tests
         }
 
         [Fact]
+        public void SerialTargetGetsTheSameBytesAsAFile()
+        {
+            string xml = WriteSettings(x => { });
+            using (SerialPrinter printer = new SerialPrinter())
+            {
+                Assert.Contains("COM:" + printer.PortName, Run("-xml", xml, "-i=2," + printer.PortName));
+                Assert.Equal(SendToFile(xml), Encoding.ASCII.GetString(printer.Printer.Record()));
+            }
+        }
+
+        [Fact]
         public void UsbWithNoPrinterEndsAtOnce()
         {
             string xml = WriteSettings(x => { });
