@@ -362,7 +362,7 @@ namespace Printer_Utility
             // readTimeoutToolStripMenuItem
             // 
             this.readTimeoutToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripComboBox_Write});
+            this.toolStripComboBox_Read});
             this.readTimeoutToolStripMenuItem.Name = "readTimeoutToolStripMenuItem";
             resources.ApplyResources(this.readTimeoutToolStripMenuItem, "readTimeoutToolStripMenuItem");
             // 
@@ -397,7 +397,7 @@ namespace Printer_Utility
             // writeTimeoutToolStripMenuItem
             // 
             this.writeTimeoutToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripComboBox_Read});
+            this.toolStripComboBox_Write});
             this.writeTimeoutToolStripMenuItem.Name = "writeTimeoutToolStripMenuItem";
             resources.ApplyResources(this.writeTimeoutToolStripMenuItem, "writeTimeoutToolStripMenuItem");
             // 

@@ -535,10 +535,9 @@ namespace Printer_Utility
                     readBytes = connection.Read(ReadDataBuffer, totalBytes, 1);
                     totalBytes += readBytes;
                     response = System.Text.Encoding.ASCII.GetString(ReadDataBuffer, 0, totalBytes);
-                    // Environment.NewLine is CR LF on Windows, so the answer must end with both
-                    // bytes; a lone LF does not end the read. The read also stops when the
-                    // 8192-byte buffer is full.
-                    newLineIndex = response.IndexOf(Environment.NewLine);
+                    // The printer ends its answer with CR LF; a lone LF does not end the read.
+                    // The read also stops when the 8192-byte buffer is full.
+                    newLineIndex = response.IndexOf("\r\n");
                 } while (-1 == newLineIndex && totalBytes < ReadDataBuffer.Length);
 
                 if (removeNewLine && -1 != newLineIndex)

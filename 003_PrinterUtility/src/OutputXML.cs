@@ -265,7 +265,7 @@ namespace Printer_Utility
         /// emits read requests ("code;"); otherwise it emits writes ("code,length,value;").
         /// commandCount must grow by exactly one per entry appended.
         /// </summary>
-        private static string GetData_Page_PPLZGeneral(XML appinfo, bool isGet, ref int commandCount)
+        internal static string GetData_Page_PPLZGeneral(XML appinfo, bool isGet, ref int commandCount)
         {
             string strSend = null;
             // This first increment covers the first of the LANGUAGE / PRINTER_TYPE entries. Each

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using Common_Method;
 using TestFlexFieldControl;
-using SendCommand = Printer_Utility.MainForm.SendCommand;
+using SendCommand = Printer_Utility.FormMain.SendCommand;
 
 namespace Printer_Utility
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace Printer_Utility
 {
@@ -13,6 +14,8 @@ namespace Printer_Utility
                 OutputXML.Send(args);
                 return;
             }
+            Application.EnableVisualStyles();
+            Application.Run(new FormMain(args));
         }
     }
 }

@@ -13,8 +13,8 @@ namespace Printer_Utility
         /// </summary>
         public string Version = "";
 
-        public int Width = 800;
-        public int Height = 600;
+        public int Width = 1000;
+        public int Height = 650;
 
         #region Main
         public string Main_CurrentPortName = "USB";
@@ -70,13 +70,13 @@ namespace Printer_Utility
         /// <summary>
         /// 0.1 mm.
         /// </summary>
-        public int Parameter_PPLZGeneral_LabelWidth = 1000;
-        public int Parameter_PPLZGeneral_LabelHeight = 1500;
+        public int Parameter_PPLZGeneral_LabelWidth = 500;
+        public int Parameter_PPLZGeneral_LabelHeight = 300;
         /// <summary>
         /// 0.01 inch.
         /// </summary>
-        public int Parameter_PPLZGeneral_LabelWidth_inch = 394;
-        public int Parameter_PPLZGeneral_LabelHeight_inch = 591;
+        public int Parameter_PPLZGeneral_LabelWidth_inch = 197;
+        public int Parameter_PPLZGeneral_LabelHeight_inch = 118;
         /// <summary>
         /// Dots.
         /// </summary>
@@ -98,8 +98,8 @@ namespace Printer_Utility
         public int Parameter_SBPLGeneral_PrintMethodIndex = 0;
         public int Parameter_SBPLGeneral_PrintDarkness = 3;
         public int Parameter_SBPLGeneral_PrintSpeed = 4;
-        public int Parameter_SBPLGeneral_LabelWidth = 1000;
-        public int Parameter_SBPLGeneral_LabelHeight = 1500;
+        public int Parameter_SBPLGeneral_LabelWidth = 500;
+        public int Parameter_SBPLGeneral_LabelHeight = 300;
         public int Parameter_SBPLGeneral_PositionX = 0;
         public int Parameter_SBPLGeneral_PositionY = 0;
         public int Parameter_SBPLGeneral_TearOff = 0;
