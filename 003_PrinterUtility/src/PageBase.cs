@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace Printer_Utility
@@ -39,20 +40,43 @@ namespace Printer_Utility
         }
 
         /// <summary>
-        /// Sets the range, step and decimals of the control from the row of conditions for unit.
+        /// Sets the range, step and decimals of the control from the row of conditions for unit. A
+        /// row whose range is 0 to 0 takes the range of the row that has one, converted to its unit
+        /// at the current DPI (a position range is given in dots only).
         /// </summary>
         public void SetNumericUpDownCondition(NumericUpDown control, UnitType unit, NumberCondition[] conditions)
         {
-            foreach (NumberCondition condition in conditions)
+            NumberCondition row = Array.Find(conditions, condition => condition.Type == unit);
+            if (null == row) return;
+            decimal maximum = row.Maximum, minimum = row.Minimum;
+            NumberCondition ranged = Array.Find(conditions, condition => condition.Maximum != condition.Minimum);
+            if (maximum == minimum && null != ranged)
             {
-                if (condition.Type != unit) continue;
-                control.Minimum = decimal.MinValue;
-                control.Maximum = condition.Maximum;
-                control.Minimum = condition.Minimum;
-                control.Increment = condition.Increment;
-                control.DecimalPlaces = condition.DecimalPlaces;
-                control.Hexadecimal = condition.Hexadecimal;
-                return;
+                decimal scale = ToMM(ranged.Type) / ToMM(unit);
+                maximum = decimal.Round(ranged.Maximum * scale, row.DecimalPlaces);
+                minimum = decimal.Round(ranged.Minimum * scale, row.DecimalPlaces);
+            }
+            control.Minimum = decimal.MinValue;
+            control.Maximum = maximum;
+            control.Minimum = minimum;
+            control.Increment = row.Increment;
+            control.DecimalPlaces = row.DecimalPlaces;
+            control.Hexadecimal = row.Hexadecimal;
+        }
+
+        /// <summary>
+        /// Millimetres in one of the unit.
+        /// </summary>
+        private decimal ToMM(UnitType unit)
+        {
+            switch (unit)
+            {
+                case UnitType.inch:
+                    return 25.4M;
+                case UnitType.dots:
+                    return 25.4M / parentForm.CurrentDPIValue;
+                default:
+                    return 1;
             }
         }
     }
