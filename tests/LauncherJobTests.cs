@@ -62,6 +62,8 @@ namespace Tests
         {
             LauncherSettings.Default.RunRfid = true;
             LauncherSettings.Default.NewProfile = true;
+            // The print service watchdog runs while the browser lives.
+            Environment.SetEnvironmentVariable("STUB_BROWSER_SECONDS", "3");
             new CoreFunctions().RunOperator();
             string[] lines = Record();
             Assert.Contains("Gallerio.IdentityReader.exe [op&1] [p<w d] [1]", lines);
@@ -337,6 +339,28 @@ namespace Tests
             {
                 web.Kill();
             }
+        }
+    
+        [Fact]
+        public void LauncherStartWithoutArgumentRunsUpdateCheckAndOperator()
+        {
+            string folder = Path.Combine(root, "lad", "MELVETOR_Solutions_B.V", "old");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "user.config"),
+                "<configuration><userSettings><WelnoRa.Properties.Settings>" +
+                "<setting name=\"Username\" serializeAs=\"String\"><value>op 2</value></setting>" +
+                "<setting name=\"Password\" serializeAs=\"String\"><value>pw</value></setting>" +
+                "</WelnoRa.Properties.Settings></userSettings></configuration>");
+            ProcessStartInfo start = new ProcessStartInfo("mono", Path.Combine(launcher, "WelnoRa.exe")) { UseShellExecute = false, WorkingDirectory = launcher };
+            start.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(root, "data");
+            using (Process process = Process.Start(start))
+            {
+                Assert.True(process.WaitForExit(60000));
+            }
+            string[] lines = Record();
+            Assert.StartsWith("wuwstub.exe [", lines[0]);
+            Assert.Contains(lines, l => l.StartsWith("chrome.exe") && l.Contains("username=op%202&password=pw&"));
+            Assert.Contains("Gallerio.IdentityReader.exe [op 2] [pw] [0]", lines);
         }
     }
 }

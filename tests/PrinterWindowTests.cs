@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Printer_Utility;
 using Xunit;
@@ -169,13 +170,15 @@ namespace Tests
                 list.Items[2].Selected = true;
                 PageTool tool = Get<PageTool>(form, "pageTool");
                 Get<ComboBox>(tool, "comboBox_Command").SelectedIndex = 2;
+                form.setting.AppInfo.Menu_EnabledAddDateTimeInfo = true;
                 List<string> lines = new List<string>();
                 using (new DialogWatcher(CloseProgressWhenDone(lines)))
                 {
                     ((Button)tool.Controls.Find("button_Send", true)[0]).PerformClick();
                 }
                 Assert.Equal("\u001B\u001Bver 1\r\n", Encoding.ASCII.GetString(printer.Record()));
-                Assert.Contains(lines, l => l.EndsWith("Finished"));
+                // Each line is stamped with the date and time.
+                Assert.Contains(lines, l => l.EndsWith("Finished") && Regex.IsMatch(l, @"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3} "));
                 form.Close();
             }
         }
