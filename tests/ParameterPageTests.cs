@@ -58,7 +58,7 @@ namespace Tests
         [Fact]
         public void PplzGeneralGetPutsThePrintersValuesIntoTheControls()
         {
-            using (StubPrinter printer = new StubPrinter("--value 40=1 --value 181=99 --value 161=5 --value 110=1 --value 100=4000 --value 101=250 --value 41=16"))
+            using (StubPrinter printer = new StubPrinter("--value 40=1 --value 181=99 --value 161=5 --value 110=1 --value 100=4000 --value 101=250 --value 41=-16"))
             {
                 FormMain form = Open();
                 UseLan(form, printer.Port);
@@ -68,7 +68,7 @@ namespace Tests
                 Assert.Equal(1, Get<ComboBox>(page, "comboBox_PPLZ_Action_Cut").SelectedIndex);
                 Assert.Equal(40.0M, Get<NumericUpDown>(page, "numericUpDown_PPLZ_LabelWidth").Value);
                 Assert.Equal(25.0M, Get<NumericUpDown>(page, "numericUpDown_PPLZ_LabelHeight").Value);
-                Assert.Equal(2.0M, Math.Round(Get<NumericUpDown>(page, "numericUpDown_PPLZ_Position_X").Value, 1));
+                Assert.Equal(-2.0M, Math.Round(Get<NumericUpDown>(page, "numericUpDown_PPLZ_Position_X").Value, 1));
                 // Darkness 99 is out of range: an error line, and the control keeps its value.
                 Assert.Contains(lines, l => l.EndsWith("Print darkness has an invalid value: 99"));
                 Assert.Equal(15M, Get<NumericUpDown>(page, "numericUpDown_PPLZ_PrintDarkness").Value);
