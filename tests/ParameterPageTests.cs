@@ -23,6 +23,15 @@ namespace Tests
             return lines;
         }
 
+        private static PageParameter OnBluetoothTab(FormMain form, StubPrinter printer)
+        {
+            UseLan(form, printer.Port);
+            PageParameter page = Get<PageParameter>(form, "pageParameter");
+            Get<TabControl>(page, "tabControl_Parameter").SelectedTab = Get<TabPage>(page, "tabPage_Bluetooth");
+            Application.DoEvents();
+            return page;
+        }
+
         private static string Entries(string record, string word)
         {
             Match header = Regex.Match(record, "\u001B\u001B" + word + " (\\d+)\r\n");
@@ -103,10 +112,7 @@ namespace Tests
             using (StubPrinter printer = new StubPrinter("--value 3100=1 --value 3101=87654321 --value 3102=Shop-2 --value 3103=0011223344AA --value 60=1"))
             {
                 FormMain form = Open();
-                UseLan(form, printer.Port);
-                PageParameter page = Get<PageParameter>(form, "pageParameter");
-                Get<TabControl>(page, "tabControl_Parameter").SelectedTab = Get<TabPage>(page, "tabPage_Bluetooth");
-                Application.DoEvents();
+                PageParameter page = OnBluetoothTab(form, printer);
                 RunProgress(Get<Button>(page, "button_BT_Get"));
                 Assert.Equal("87654321", Get<TextBox>(page, "textBox_BT_Pincode").Text);
                 Assert.Equal("Shop-2", Get<TextBox>(page, "textBox_BT_DeviceName").Text);
@@ -135,10 +141,7 @@ namespace Tests
             using (StubPrinter printer = new StubPrinter("--value 3100=0"))
             {
                 FormMain form = Open();
-                UseLan(form, printer.Port);
-                PageParameter page = Get<PageParameter>(form, "pageParameter");
-                Get<TabControl>(page, "tabControl_Parameter").SelectedTab = Get<TabPage>(page, "tabPage_Bluetooth");
-                Application.DoEvents();
+                PageParameter page = OnBluetoothTab(form, printer);
                 List<string> lines = RunProgress(Get<Button>(page, "button_BT_Get"));
                 Assert.Contains(lines, l => l.EndsWith("This printer has no Bluetooth."));
                 form.Close();
