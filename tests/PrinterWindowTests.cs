@@ -81,6 +81,16 @@ namespace Tests
             }
             Assert.Equal("127.0.0.9:2000", form.PortInfo);
             Assert.Equal("127.0.0.9", form.setting.AppInfo.Main_LAN_Address);
+            form.SetComboBoxPortName("COM");
+            using (new DialogWatcher(dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First().Text = "/dev/ttyUSB3";
+                ((Button)dialog.Controls.Find("button_OK", true)[0]).PerformClick();
+            }))
+            {
+                Get<ToolStripButton>(form, "toolStripButton_PortSetting").PerformClick();
+            }
+            Assert.Equal("/dev/ttyUSB3", form.setting.AppInfo.Main_COMName);
             form.Close();
         }
 
@@ -116,6 +126,11 @@ namespace Tests
             Assert.Equal(-1, form.setting.AppInfo.Menu_WriteTimeout);
             Get<ToolStripMenuItem>(form, "addDateTimeInformationToolStripMenuItem").PerformClick();
             Assert.True(form.setting.AppInfo.Menu_EnabledAddDateTimeInfo);
+            form.setting.AppInfo.Main_USBDevicePath = "gone";
+            Get<ToolStripMenuItem>(form, "autoDetectUSBToolStripMenuItem").PerformClick();
+            // With no USB printer present the stored device is dropped.
+            Assert.True(form.setting.AppInfo.Menu_EnabledAutoDetectUSB);
+            Assert.Equal("", form.setting.AppInfo.Main_USBDevicePath);
             Get<ToolStripMenuItem>(form, "zh_CN_ToolStripMenuItem").PerformClick();
             Assert.Equal("zh-CN", form.setting.AppInfo.Menu_Language);
             Assert.Equal("文件(&F)", Get<ToolStripMenuItem>(form, "fileToolStripMenuItem").Text);
