@@ -31,9 +31,20 @@ namespace Tests
         public void DashFOpensTheDownloadPageWithTheFile()
         {
             string file = Path.GetTempFileName();
+            File.WriteAllText(file, "^XA^FDlabel^FS^XZ");
             FormMain form = Open("-f", file);
-            Assert.Contains(file, Get<ListBox>(Get<PageDownload>(form, "pageDownload"), "listBox_File").Items.Cast<string>());
+            PageDownload page = Get<PageDownload>(form, "pageDownload");
+            Assert.Contains(file, Get<ListBox>(page, "listBox_File").Items.Cast<string>());
             Assert.True(Get<ListView>(form, "listView_Main").Items[1].Selected);
+            using (StubPrinter printer = new StubPrinter())
+            {
+                UseLan(form, printer.Port);
+                using (new DialogWatcher(CloseProgressWhenDone(new List<string>())))
+                {
+                    Get<Button>(page, "button_Download").PerformClick();
+                }
+                Assert.Equal("^XA^FDlabel^FS^XZ", Encoding.ASCII.GetString(printer.Record()));
+            }
             form.Close();
         }
 
