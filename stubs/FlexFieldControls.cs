@@ -1,6 +1,7 @@
+// Stand-in for the address and password entry controls that the Parameter page declares
+// (TestFlexFieldControl and Password, outside libraries that are not here): plain text boxes.
 using System.Windows.Forms;
 
-// Address and password entry controls of the Parameter page; plain text boxes here.
 namespace TestFlexFieldControl
 {
     public class IPAddressControl : TextBox
