@@ -67,7 +67,7 @@ namespace Printer_Utility
         /// <summary>
         /// Millimetres in one of the unit.
         /// </summary>
-        private decimal ToMM(UnitType unit)
+        protected decimal ToMM(UnitType unit)
         {
             switch (unit)
             {

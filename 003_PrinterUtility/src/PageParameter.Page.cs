@@ -168,34 +168,19 @@ namespace Printer_Utility
 		{
 			if (-1 == CurrentPPLZPOSUnitIndex) return;
 			UnitType unit = Constant.strPositionUnit[CurrentPPLZPOSUnitIndex].Type;
-			int dpi = parentForm.CurrentDPIValue;
 			foreach (Label label in new Label[] { label_PPLZ_Position_X_Unit, label_PPLZ_Position_Y_Unit, label_PPLZ_TearOff_Unit, label_PPLZ_Cutter_Unit })
 				label.Text = comboBox_PPLZ_POS_Unit.Text;
 			SetNumericUpDownCondition(numericUpDown_PPLZ_Position_X, unit, Constant.strPOSPPLZPositionX);
 			SetNumericUpDownCondition(numericUpDown_PPLZ_Position_Y, unit, Constant.strPOSPPLZPositionY);
 			SetNumericUpDownCondition(numericUpDown_PPLZ_TearOff, unit, Constant.strPOSTearOff);
 			SetNumericUpDownCondition(numericUpDown_PPLZ_POS_Cutter, unit, Constant.strPOSCutter);
-			switch (unit)
-			{
-				case UnitType.mm:
-					SetValue(numericUpDown_PPLZ_Position_X, UnitConverter.DotsToMM(CurrentPPLZPositionX, dpi));
-					SetValue(numericUpDown_PPLZ_Position_Y, UnitConverter.DotsToMM(CurrentPPLZPositionY, dpi));
-					SetValue(numericUpDown_PPLZ_TearOff, UnitConverter.MM0_1ToMM(CurrentPPLZTearOff));
-					SetValue(numericUpDown_PPLZ_POS_Cutter, UnitConverter.MM0_1ToMM(CurrentPPLZCutter));
-					break;
-				case UnitType.inch:
-					SetValue(numericUpDown_PPLZ_Position_X, UnitConverter.DotsToInch(CurrentPPLZPositionX, dpi));
-					SetValue(numericUpDown_PPLZ_Position_Y, UnitConverter.DotsToInch(CurrentPPLZPositionY, dpi));
-					SetValue(numericUpDown_PPLZ_TearOff, UnitConverter.MM0_1ToInch(CurrentPPLZTearOff));
-					SetValue(numericUpDown_PPLZ_POS_Cutter, UnitConverter.MM0_1ToInch(CurrentPPLZCutter));
-					break;
-				case UnitType.dots:
-					SetValue(numericUpDown_PPLZ_Position_X, CurrentPPLZPositionX);
-					SetValue(numericUpDown_PPLZ_Position_Y, CurrentPPLZPositionY);
-					SetValue(numericUpDown_PPLZ_TearOff, UnitConverter.MM0_01ToDots(UnitConverter.MM0_1ToMM0_01(CurrentPPLZTearOff), dpi));
-					SetValue(numericUpDown_PPLZ_POS_Cutter, UnitConverter.MM0_01ToDots(UnitConverter.MM0_1ToMM0_01(CurrentPPLZCutter), dpi));
-					break;
-			}
+			// Positions are kept in dots and offsets in 0.1 mm.
+			decimal dotsToUnit = ToMM(UnitType.dots) / ToMM(unit);
+			decimal mmToUnit = 1 / ToMM(unit);
+			SetValue(numericUpDown_PPLZ_Position_X, CurrentPPLZPositionX * dotsToUnit);
+			SetValue(numericUpDown_PPLZ_Position_Y, CurrentPPLZPositionY * dotsToUnit);
+			SetValue(numericUpDown_PPLZ_TearOff, UnitConverter.MM0_1ToMM(CurrentPPLZTearOff) * mmToUnit);
+			SetValue(numericUpDown_PPLZ_POS_Cutter, UnitConverter.MM0_1ToMM(CurrentPPLZCutter) * mmToUnit);
 		}
 
 		/// <summary>
@@ -204,23 +189,9 @@ namespace Printer_Utility
 		private void numericUpDown_PPLZ_Position_Leave(object sender, EventArgs e)
 		{
 			if (-1 == CurrentPPLZPOSUnitIndex) return;
-			int dpi = parentForm.CurrentDPIValue;
-			decimal toDots, toMM;
-			switch (Constant.strPositionUnit[CurrentPPLZPOSUnitIndex].Type)
-			{
-				case UnitType.mm:
-					toDots = dpi / 25.4M;
-					toMM = 1;
-					break;
-				case UnitType.inch:
-					toDots = dpi;
-					toMM = 25.4M;
-					break;
-				default:
-					toDots = 1;
-					toMM = 25.4M / dpi;
-					break;
-			}
+			UnitType unit = Constant.strPositionUnit[CurrentPPLZPOSUnitIndex].Type;
+			decimal toDots = ToMM(unit) / ToMM(UnitType.dots);
+			decimal toMM = ToMM(unit);
 			CurrentPPLZPositionX = (int)Math.Round(numericUpDown_PPLZ_Position_X.Value * toDots);
 			CurrentPPLZPositionY = (int)Math.Round(numericUpDown_PPLZ_Position_Y.Value * toDots);
 			CurrentPPLZTearOff = (int)Math.Round(UnitConverter.MMToMM0_1(numericUpDown_PPLZ_TearOff.Value * toMM));
