@@ -32,6 +32,9 @@ namespace Tests
             Environment.SetEnvironmentVariable("USERPROFILE", Path.Combine(root, "up"));
             Environment.SetEnvironmentVariable("TEMP", Path.Combine(root, "temp"));
             Environment.SetEnvironmentVariable("STUB_RECORD", record);
+            // As in the README's start: PrinterUtility, started by a path ending in
+            // \PrinterUtility\PrinterUtility.exe, finds its library there.
+            Environment.SetEnvironmentVariable("MONO_PATH", Path.Combine(launcher, "PrinterUtility"));
             Environment.SetEnvironmentVariable("STUB_BROWSER_SECONDS", "1");
             Process.Start(new ProcessStartInfo("sh", string.Join(" ", Path.Combine(StubPrinter.Root, "stubs", "install-programs.sh"),
                 launcher, Path.Combine(root, "pf"), Path.Combine(root, "lad"))) { UseShellExecute = false }).WaitForExit();
@@ -266,6 +269,11 @@ namespace Tests
             Assert.Equal(new[] { "xAuto4ptscal.exe" }, Record());
         }
 
+        [System.Runtime.InteropServices.DllImport("libc")] private static extern int dup(int fd);
+        [System.Runtime.InteropServices.DllImport("libc")] private static extern int dup2(int fd, int target);
+        [System.Runtime.InteropServices.DllImport("libc")] private static extern int open(string path, int flags, int mode);
+        [System.Runtime.InteropServices.DllImport("libc")] private static extern int close(int fd);
+
         private Process StartWebService(int port, string settingsFile)
         {
             Process web = Process.Start(new ProcessStartInfo("python3", string.Join(" ",
@@ -327,11 +335,28 @@ namespace Tests
             Process web = StartWebService(port, Path.Combine(StubPrinter.Root, "printer-settings.sample.xml"));
             try
             {
+                string output = Path.Combine(root, "utility.txt");
                 using (DialogWatcher dialogs = new DialogWatcher())
                 {
-                    InLauncherFolder(() => { new CoreFunctions().ConfigurePrinter(); return 0; }, work);
+                    // PrinterUtility writes to the standard output it shares with this process.
+                    int saved = dup(1), file = open(output, 0x241, 420);
+                    dup2(file, 1);
+                    close(file);
+                    try
+                    {
+                        InLauncherFolder(() => { new CoreFunctions().ConfigurePrinter(); return 0; }, work);
+                    }
+                    finally
+                    {
+                        dup2(saved, 1);
+                        close(saved);
+                    }
                     Assert.Equal(new[] { "Configuration update completed" }, dialogs.Messages);
                 }
+                // PrinterUtility ran to its end on the downloaded file.
+                string[] lines = File.ReadAllLines(output);
+                Assert.Contains("-i=1,ALL -xml argox-settings.xml ", lines);
+                Assert.Contains(lines, l => l.StartsWith("After Send : "));
                 Assert.Contains("GET /api/settings?userName=op%261 200", File.ReadAllLines(Path.Combine(root, "web.log")));
                 Assert.False(File.Exists(Path.Combine(work, "argox-settings.xml")));
             }

@@ -32,8 +32,10 @@ namespace WelnoRa
             if (Properties.Settings.Default.AllowMultiInstance == false)
                 {
                 ProcessesHandler ph = new ProcessesHandler();
-                if (ph.GetAnotherAppInstanceIfExists() != null)
+                Process runningProcess = ph.GetAnotherAppInstanceIfExists();
+                if (runningProcess != null)
                 {
+                    ph.HandleMultipleInstances(runningProcess);
                     return false;
                 }
             }

@@ -50,9 +50,9 @@ namespace WelnoRa
             // Instances are matched by process name only, so any other process with this
             // executable name counts as a running instance.
             var currentProcess = Process.GetCurrentProcess();
-            var allProcesses = Process.GetProcesses();
+            var allProcesses = Process.GetProcessesByName(currentProcess.ProcessName);
             return allProcesses
-                .Where(process => process.Id != currentProcess.Id && currentProcess.ProcessName == process.ProcessName)
+                .Where(process => process.Id != currentProcess.Id)
                 .FirstOrDefault();
         }
 
