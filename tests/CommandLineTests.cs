@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -129,6 +130,31 @@ namespace Tests
                 Assert.Contains("COM:" + printer.PortName, Run("-xml", xml, "-i=2," + printer.PortName));
                 Assert.Equal(SendToFile(xml), Encoding.ASCII.GetString(printer.Printer.Record()));
             }
+        }
+
+        [Fact]
+        public void TargetThatCannotBeBuiltEndsTheRunWithItsMessageOnce()
+        {
+            string xml = WriteSettings(x => { });
+            Func<string, bool, string[]> utility = (target, deviceLayer) =>
+            {
+                ProcessStartInfo start = new ProcessStartInfo("mono", string.Join(" ", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrinterUtility.exe"), "-xml", xml, target))
+                { UseShellExecute = false, RedirectStandardOutput = true };
+                if (!deviceLayer) start.EnvironmentVariables.Remove("LD_LIBRARY_PATH");
+                using (Process process = Process.Start(start))
+                {
+                    System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
+                    bool ended = process.WaitForExit(20000);
+                    if (!ended) process.Kill();
+                    Assert.True(ended, target);
+                    return output.Result.Split('\n');
+                }
+            };
+            Assert.Single(utility("-i=4,127.0.0.1:notaport", true), "Input string was not in a correct format.");
+            // Without the device layer the USB list cannot be read.
+            string[] usb = utility("-i=1,ALL", false);
+            Assert.Single(usb, new BarcodePrinterGeneralException().Message);
+            Assert.StartsWith("After Send", usb[usb.Length - 2]);
         }
 
         [Fact]

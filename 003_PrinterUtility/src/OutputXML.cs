@@ -48,7 +48,7 @@ namespace Printer_Utility
         /// <summary>
         /// Opens one connection for the given port name. index is both input and output: -1 on
         /// return means there is no further target after this one. Single-target ports always set
-        /// it to -1.
+        /// it to -1, before anything that can throw.
         /// </summary>
         private static IPrinterConnection CreateInterface(XML appInfo, string portName, string portInfo, ref int index)
         {
@@ -62,10 +62,11 @@ namespace Printer_Utility
                     case "USB":
                         if (string.IsNullOrEmpty(portInfo))
                         {
-                            string[] list = GetDevicePaths(m_vidlist);
                             // With no USB port info, the first matching device is used. index is
-                            // set first, so an empty list (IndexOutOfRangeException) ends the loop.
+                            // set first, so a list that cannot be read or is empty
+                            // (IndexOutOfRangeException) ends the loop.
                             index = -1;
+                            string[] list = GetDevicePaths(m_vidlist);
                             portInfo = list[0];
                         }
                         else
@@ -74,10 +75,13 @@ namespace Printer_Utility
                             {
                                 // The device list is read only at index 0 and kept in the static
                                 // field for later indexes, so the list for one "ALL" run stays
-                                // fixed while it runs.
+                                // fixed while it runs. index is -1 while it is read, so a list that
+                                // cannot be read ends the loop.
                                 if (0 == index)
                                 {
+                                    index = -1;
                                     m_devicelist = GetDevicePaths(m_vidlist);
+                                    index = 0;
                                 }
 
                                 // Past the end of the list nothing is opened: interFace stays null
@@ -100,6 +104,7 @@ namespace Printer_Utility
                         interFace = new USBConnection(portInfo, true);
                         break;
                     case "COM":
+                        index = -1;
                         if (string.IsNullOrEmpty(portInfo))
                         {
                             portInfo = appInfo.Main_COMName;
@@ -110,17 +115,17 @@ namespace Printer_Utility
                             appInfo.Main_DataBits,
                             appInfo.Main_StopBits,
                             appInfo.Main_Handshake);
-                        index = -1;
                         break;
                     case "LPT":
+                        index = -1;
                         if (string.IsNullOrEmpty(portInfo))
                         {
                             portInfo = appInfo.Main_LPTName;
                         }
                         interFace = new ParallelConnection(portInfo);
-                        index = -1;
                         break;
                     case "LAN":
+                        index = -1;
                         string address;
                         int port;
                         if (string.IsNullOrEmpty(portInfo))
@@ -135,7 +140,6 @@ namespace Printer_Utility
                             port = (2 <= tmp.Length) ? int.Parse(tmp[1]) : 9100;
                         }
                         interFace = new TCPConnection(address, port);
-                        index = -1;
                         break;
                     case "Multi-LAN":
                         // Multi-LAN ignores portInfo and connects to entry number index of the
@@ -152,12 +156,12 @@ namespace Printer_Utility
                         }
                         break;
                     case "FILE":
+                        index = -1;
                         if (string.IsNullOrEmpty(portInfo))
                         {
                             portInfo = appInfo.Main_OutputFileName;
                         }
                         interFace = new FileStreamConnection(portInfo);
-                        index = -1;
                         break;
                     default:
                         break;
