@@ -61,6 +61,10 @@ namespace Tests
 
             Get<ToolStripComboBox>(form, "toolStripComboBox_Emulation").Text = "SDPL";
             Assert.DoesNotContain(Get<TabPage>(page, "tabPage_PPLZ_General"), tabs.TabPages.Cast<TabPage>());
+            Get<ToolStripComboBox>(form, "toolStripComboBox_Emulation").Text = "SZPL";
+            Application.DoEvents();
+            // The General tab comes back selected and shows its controls.
+            Assert.True(Get<TabPage>(page, "tabPage_PPLZ_General").Visible);
             form.Close();
         }
 

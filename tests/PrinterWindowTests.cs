@@ -31,7 +31,9 @@ namespace Tests
         public void DashFOpensTheDownloadPageWithTheFile()
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, "^XA^FDlabel^FS^XZ");
+            // A file's bytes from 0x80 up reach the printer as they are.
+            byte[] bytes = Encoding.ASCII.GetBytes("^XA^FDlabel^FS^XZ").Concat(Enumerable.Range(0x80, 0x80).Select(b => (byte)b)).ToArray();
+            File.WriteAllBytes(file, bytes);
             FormMain form = Open("-f", file);
             PageDownload page = Get<PageDownload>(form, "pageDownload");
             Assert.Contains(file, Get<ListBox>(page, "listBox_File").Items.Cast<string>());
@@ -43,7 +45,7 @@ namespace Tests
                 {
                     Get<Button>(page, "button_Download").PerformClick();
                 }
-                Assert.Equal("^XA^FDlabel^FS^XZ", Encoding.ASCII.GetString(printer.Record()));
+                Assert.Equal(bytes, printer.Record());
             }
             form.Close();
         }

@@ -105,6 +105,7 @@ namespace Printer_Utility
             // 
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStrip_Printer);
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStrip_Port);
+            this.toolStripContainer1.TopToolStripPanel.MinimumSize = new System.Drawing.Size(0, 50);
             // 
             // splitContainer_leftright
             // 
@@ -224,6 +225,7 @@ namespace Printer_Utility
             this.toolStripSeparator12,
             this.toolStripLabel_Status});
             this.toolStrip_Printer.Name = "toolStrip_Printer";
+            this.toolStrip_Printer.Stretch = true;
             // 
             // toolStripComboBox_Model
             // 

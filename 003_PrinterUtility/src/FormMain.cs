@@ -1090,10 +1090,13 @@ namespace Printer_Utility
 
         public void SendData(string source, bool isParameter, string progressMessage)
         {
+            SendData(System.Text.Encoding.ASCII.GetBytes(source), isParameter, progressMessage);
+        }
+
+        public void SendData(byte[] writeBuffer, bool isParameter, string progressMessage)
+        {
             try
             {
-                byte[] writeBuffer = System.Text.Encoding.ASCII.GetBytes(source);
-
                 SendDataBuffer = writeBuffer;
 
                 ProgressForm progressForm = new ProgressForm();

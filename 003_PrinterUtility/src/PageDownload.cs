@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using Common_Method;
 
@@ -84,7 +83,7 @@ namespace Printer_Utility
                 {
                     foreach (string file in listBox_File.Items)
                     {
-                        parentForm.SendData(File.ReadAllText(file, Encoding.ASCII), false, Path.GetFileName(file));
+                        parentForm.SendData(File.ReadAllBytes(file), false, Path.GetFileName(file));
                     }
                 }
             }

@@ -77,6 +77,7 @@ namespace Printer_Utility
 				tabControl_Parameter.TabPages.Insert(0, tabPage_PPLZ_General);
 			else if (!isPPLZ && tabControl_Parameter.TabPages.Contains(tabPage_PPLZ_General))
 				tabControl_Parameter.TabPages.Remove(tabPage_PPLZ_General);
+			tabControl_Parameter.SelectedIndex = -1;
 			tabControl_Parameter.SelectedIndex = 0;
 		}
 
