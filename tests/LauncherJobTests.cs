@@ -67,6 +67,9 @@ namespace Tests
             LauncherSettings.Default.NewProfile = true;
             // The print service watchdog runs while the browser lives.
             Environment.SetEnvironmentVariable("STUB_BROWSER_SECONDS", "3");
+            // A temp folder with a space, given with its trailing backslash.
+            Directory.CreateDirectory(Path.Combine(root, "te mp"));
+            Environment.SetEnvironmentVariable("TEMP", Path.Combine(root, "te mp") + @"\");
             new CoreFunctions().RunOperator();
             string[] lines = Record();
             Assert.Contains("Gallerio.IdentityReader.exe [op&1] [p<w d] [1]", lines);
@@ -75,6 +78,8 @@ namespace Tests
             Assert.EndsWith("[" + staticConfig.DEFAULT_VIEWER_URL + "/Account/LogOnURL?username=op%261&password=p%3Cw%20d&viewerStarterVersion=" + Application.ProductVersion + "]", browser);
             // The profile folder given to the browser is deleted afterwards.
             string profile = browser.Split(new[] { "[--user-data-dir=" }, StringSplitOptions.None)[1].Split(']')[0];
+            Assert.StartsWith(Path.Combine(root, "te mp") + @"\", profile);
+            Assert.DoesNotContain(@"\\", profile);
             Assert.False(Directory.Exists(profile));
             Assert.Contains("ArgoxPrintService.exe", lines);
             // The reader is killed when the browser ends.

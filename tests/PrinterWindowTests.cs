@@ -72,8 +72,17 @@ namespace Tests
             {
                 FormMain form = Open();
                 UseLan(form, printer.Port);
+                // With the status worker still running, the click is retried from the timer; the
+                // worker's completion comes through the UI thread, as under Application.Run, and
+                // runs between two ticks.
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                form.GetStatusData("~!T\r\n", data => { }, () => { });
                 Get<ToolStripButton>(form, "toolStripButton_GetStatus").PerformClick();
-                Assert.Equal("Communication error, Paper jam, Cutter error", Get<ToolStripLabel>(form, "toolStripLabel_Status").Text);
+                typeof(FormMain).GetMethod("timer_Main_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                ToolStripLabel status = Get<ToolStripLabel>(form, "toolStripLabel_Status");
+                for (DateTime end = DateTime.Now.AddSeconds(10); status.Text != "Communication error, Paper jam, Cutter error" && DateTime.Now < end; )
+                    Application.DoEvents();
+                Assert.Equal("Communication error, Paper jam, Cutter error", status.Text);
                 form.Close();
             }
         }
@@ -176,7 +185,7 @@ namespace Tests
             FormMain form = Open();
             Get<ToolStripMenuItem>(form, "contentsToolStripMenuItem").PerformClick();
             System.Threading.Thread.Sleep(500);
-            Assert.Contains("[" + Path.Combine(Environment.CurrentDirectory, "Manual.chm") + "]", File.ReadAllText(record));
+            Assert.Contains("[" + Path.Combine(Application.StartupPath, "Manual.chm") + "]", File.ReadAllText(record));
             string title = null;
             using (new DialogWatcher(about => { title = about.Text; about.Close(); }))
             {

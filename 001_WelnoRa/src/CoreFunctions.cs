@@ -315,7 +315,7 @@ namespace WelnoRa
         public void KeepArgoxRunning(Process mainProcess)
         {
             // While the print service process is found, it polls once per second. After a start it
-            // checks again at once, without the sleep.
+            // waits the same second, so the service has time to appear before the next check.
             while(mainProcess.HasExited == false)
             {
                 if (supportFunctionsClass.FindArgoxPrintServiceProcess() == null)
@@ -324,6 +324,7 @@ namespace WelnoRa
                     Process startProcess = new Process();
                     startProcess.StartInfo.FileName = printServicePath;
                     startProcess.Start();
+                    System.Threading.Thread.Sleep(1000);
                 }
                 else
                 {

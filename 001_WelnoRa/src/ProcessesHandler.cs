@@ -14,13 +14,13 @@ namespace WelnoRa
     public class ProcessesHandler
     {
         /// <summary>
-        /// Only SW_RESTORE is passed to ShowWindow; its value 3 matches SW_SHOWMAXIMIZED, so the
-        /// restored window comes back maximized.
+        /// Only SW_RESTORE is passed to ShowWindow, which brings the window back to its previous
+        /// size and position.
         /// </summary>
         private const int SW_SHOWNORMAL = 1;
         private const int SW_SHOWMINIMIZED = 2;
         private const int SW_SHOWMAXIMIZED = 3;
-        private const int SW_RESTORE = 3;
+        private const int SW_RESTORE = 9;
 
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         private static extern int SetForegroundWindow(IntPtr hWnd);

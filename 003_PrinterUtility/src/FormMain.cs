@@ -1971,9 +1971,11 @@ namespace Printer_Utility
         /// <param name="e"></param>
         private void timer_Main_Tick(object sender, EventArgs e)
         {
-            // Stopped first, so it starts again only through EnableMainTimer.
+            // Stopped first, so it starts again only through EnableMainTimer. Only the requests
+            // queued before this tick are handled; one queued again meanwhile waits for the next
+            // tick, so a worker's completion can run on the UI thread in between.
             timer_Main.Stop();
-            while (m_TimerQueue.Count != 0)
+            for (int count = m_TimerQueue.Count; count != 0; count--)
             {
                 TimerType type = m_TimerQueue.Dequeue();
                 switch (type)
@@ -2089,7 +2091,7 @@ namespace Printer_Utility
 
         private void contentsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string helpFile = Path.Combine(Environment.CurrentDirectory, Constant.HelpFile);
+            string helpFile = Path.Combine(Application.StartupPath, Constant.HelpFile);
             Help.ShowHelp(this, helpFile);
         }
         #region Dropdown menu: Setting

@@ -1750,8 +1750,8 @@ namespace Printer_Utility
 
         /// <summary>
         /// Checks that every argument is "-xml" followed by an existing file, or starts with "-i="
-        /// or "-p=". Parsing stops at the first argument that fails. An empty args array returns
-        /// false.
+        /// or "-p=". Parsing stops at the first argument that fails. An empty args array, or one
+        /// without "-xml" and its file, returns false.
         /// </summary>
         public static bool TryParse(string[] args)
         {
@@ -1800,7 +1800,7 @@ namespace Printer_Utility
                 }
             }
 
-            return flag;
+            return flag && OutputXMLCommand.XMLFile != command && -1 != Array.IndexOf(args, "-xml");
         }
 
         /// <summary>
@@ -1877,7 +1877,7 @@ namespace Printer_Utility
                 }
             }
 
-            return flag;
+            return flag && OutputXMLCommand.XMLFile != command && -1 != Array.IndexOf(args, "-xml");
         }
 
         /// <summary>

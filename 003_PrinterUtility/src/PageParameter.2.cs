@@ -114,8 +114,8 @@ namespace Printer_Utility
                     }
                     if (2 == ivalue)
                     {
-                        // Sensor type 2 shares list entry 1 with type 1. The combo box has no
-                        // third entry for it.
+                        // Sensor type 2 shares list entry 1 with type 1. The third entry is the
+                        // Special language, which media type 2 selects.
                         ivalue = 1;
                     }
                     myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Supply_SensorType.SelectedIndex = ivalue));

@@ -67,10 +67,9 @@ namespace WelnoRa.Helpers
                 return string.Empty;
             }
 
-            // This removes every double backslash, not only a trailing one, and always appends
-            // one. For example, "C:\Temp" gives "C:\Temp\", and a UNC path such as "\\srv\share"
-            // loses its leading "\\".
-            return value.Replace(@"\\", "") + @"\";
+            // Appends one only when the value does not already end with one. For example,
+            // "C:\Temp" gives "C:\Temp\", and "\\srv\share\" stays as it is.
+            return value.EndsWith(@"\") ? value : value + @"\";
         }
         
         /// <summary>
@@ -207,7 +206,7 @@ namespace WelnoRa.Helpers
             if (Properties.Settings.Default.NewProfile)
             {
                 // Create new chrome profile
-                extraOptions = " --user-data-dir=" + randomPath;
+                extraOptions = " --user-data-dir=\"" + randomPath.TrimEnd('\\') + "\"";
             }
 
             extraOptions += " --disable-dev-tools --disable-extensions --no-default-browser-check --bwsi " +
