@@ -36,6 +36,15 @@ namespace Tests
             Assert.Equal("127.0.0.1", dialog.Address);
             Assert.Equal(8000, dialog.Port);
             Assert.Equal(DialogResult.Cancel, Run(dialog, form => Find<Button>(form, "button_Cancel").PerformClick()));
+            using (TCPSettingForm form = new TCPSettingForm())
+            {
+                // A digit typed after pasted text that is no number is refused.
+                ComboBox port = Find<ComboBox>(form, "comboBox_Port");
+                port.Text = "x1";
+                KeyPressEventArgs key = new KeyPressEventArgs('5');
+                typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(port, new object[] { key });
+                Assert.True(key.Handled);
+            }
         }
 
         [Fact]

@@ -77,6 +77,11 @@ namespace BarcodePrinter_API.Comm
         /// <summary>Property of counter</summary>
         #endregion
         public int Counter { get { return counter; } set { counter = value; } }
+        #region Comment
+        /// <summary>Adds to counter atomically, for changes made from two threads</summary>
+        /// <param name="value">value to add</param>
+        #endregion
+        public int AddCounter(int value) { return Interlocked.Add(ref counter, value); }
 
         #region Comment
         /// <summary>Constructor for class ASyncState</summary>
@@ -108,6 +113,7 @@ namespace BarcodePrinter_API.Comm
         public void Dispose()
         {
             mut.Close();
+            dataEvent.Close();
             queueBuf.Clear();
         }
         #region Comment

@@ -282,7 +282,8 @@ namespace BarcodePrinter_API.Comm
                                 Debug.WriteLine("Device Path Length = " + devicePathName[listIndex].Length);
 
                                 // The label falls back from friendly name, to bus-reported
-                                // description, to location information. It may still be null.
+                                // description, to location information. It may still be null, as
+                                // may the hardware ID, so their lengths are logged with ?.
                                 lInfo = GetDeviceStringRegistryProperty(hDevInfoSet, ref DevData, DeviceManagementApiDeclarations.SPDRP_FRIENDLYNAME);
 
                                 if (null == lInfo)
@@ -296,13 +297,13 @@ namespace BarcodePrinter_API.Comm
                                 Array.Resize(ref hardwareID, listIndex + 1);
                                 hardwareID[listIndex] = hwid;
                                 Debug.WriteLine("Hardware ID = " + hardwareID[listIndex]);
-                                Debug.WriteLine("Hardware ID Length = " + hardwareID[listIndex].Length);
+                                Debug.WriteLine("Hardware ID Length = " + hardwareID[listIndex]?.Length);
 
                                 //Append item to Control array
                                 Array.Resize(ref locationInfo, listIndex + 1);
                                 locationInfo[listIndex] = lInfo;
                                 Debug.WriteLine("Location Info = " + locationInfo[listIndex]);
-                                Debug.WriteLine("Location Info Length = " + locationInfo[listIndex].Length);
+                                Debug.WriteLine("Location Info Length = " + locationInfo[listIndex]?.Length);
 
                                 listIndex += 1;
                             }

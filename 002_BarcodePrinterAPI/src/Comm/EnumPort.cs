@@ -64,10 +64,10 @@ namespace BarcodePrinter_API.Comm
                 // クエリ
                 SelectQuery selectQuery = new SelectQuery(classname);
 
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(selectQuery);
-
-                // クエリ実行
-                foreach (ManagementObject port in searcher.Get())
+                // クエリ実行 (the searcher, its results and each port are disposed after use)
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(selectQuery))
+                using (ManagementObjectCollection ports = searcher.Get())
+                foreach (ManagementObject port in ports)
                 {
                     // A property with no value casts to null; only Name is checked for null or
                     // empty, and only in the Serial branch.
@@ -119,6 +119,7 @@ namespace BarcodePrinter_API.Comm
                     }
                     // index is used only for the debug output.
                     index++;
+                    port.Dispose();
                 }
 
                 return userPortList.ToArray();

@@ -426,9 +426,10 @@ namespace BarcodePrinter_API.Comm
         /// <param name="maxTimeout">최대 시간</param>
         public void WaitForData(int maxTimeout)
         {
-            // -1 loops until data is available; since BytesAvailable always returns 0 here, that
-            // never returns. A positive timeout is spent in steps of at most 10 ms, e.g. 25 sleeps
-            // 10, 10, 5. Zero or another negative value returns at once.
+            // BytesAvailable always returns 0 here, so -1, which would wait for data forever,
+            // returns at once. A positive timeout is spent in steps of at most 10 ms, e.g. 25
+            // sleeps 10, 10, 5. Zero or another negative value returns at once.
+            if (-1 == maxTimeout) return;
             while ((-1 == maxTimeout) || (0 < maxTimeout))
             {
                 if (0 != this.BytesAvailable()) break;

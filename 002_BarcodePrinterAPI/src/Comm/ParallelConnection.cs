@@ -160,8 +160,15 @@ namespace BarcodePrinter_API.Comm
 		/// </summary>
 		~ParallelConnection()
 		{
-			// Finalizer runs Close, which can throw from a finalizer if CloseHandle fails.
-			Dispose();
+			// Close can throw, for example if CloseHandle fails or the stream was finalized first;
+			// an exception must not leave a finalizer.
+			try
+			{
+				Dispose();
+			}
+			catch
+			{
+			}
 		}
 
 		/// <summary>
@@ -226,7 +233,7 @@ namespace BarcodePrinter_API.Comm
 			finally
 			{
 				//One less async read/write operation pending
-				state.Counter--;
+				state.AddCounter(-1);
 
 				//Signal that the async operation has completed
 				state.ManualEvent.Set();
@@ -346,9 +353,10 @@ namespace BarcodePrinter_API.Comm
 		{
 			try
 			{
-				// Handle is closed directly first and then the stream is closed. The order and the
-				// resets in finally keep the handle from being used after release.
-				if ((IntPtr)Kernel32Declarations.INVALID_HANDLE_VALUE != this.handle)
+				// The handle is closed directly only when no stream owns it; closing the stream
+				// closes its handle. The resets in finally keep the handle from being used after
+				// release.
+				if ((IntPtr)Kernel32Declarations.INVALID_HANDLE_VALUE != this.handle && null == this.fStream)
 				{
 					Kernel32Declarations.FlushFileBuffers(this.handle);
 					if (Kernel32Declarations.CloseHandle(this.handle))
@@ -396,7 +404,7 @@ namespace BarcodePrinter_API.Comm
 				// Best-effort cleanup that never throws, so the object always ends up closed.
 				try
 				{
-					if ((IntPtr)Kernel32Declarations.INVALID_HANDLE_VALUE != this.handle)
+					if ((IntPtr)Kernel32Declarations.INVALID_HANDLE_VALUE != this.handle && null == this.fStream)
 					{
 						Kernel32Declarations.CloseHandle(this.handle);
 						this.handle = Kernel32Declarations.INVALID_HANDLE_VALUE;
@@ -459,7 +467,7 @@ namespace BarcodePrinter_API.Comm
                     result = fStream.BeginWrite(array, offset, count, asyncWriteCallback, asyncWriteState);
 
                     //Async operation in progress
-                    asyncWriteState.Counter++;
+                    asyncWriteState.AddCounter(1);
 
                     // WriteTimeout also bounds async writes; -1 waits forever.
                     Boolean complete = manualWriteEvent.WaitOne(WriteTimeout, true);
@@ -476,8 +484,12 @@ namespace BarcodePrinter_API.Comm
                     if (!complete)
                     {
                         //If async call still pending we need to decrement.
-                        safeToDecrement = true;
-                        // On timeout the write is still pending and its result is dropped.
+                        asyncWriteState.AddCounter(-1);
+                        // On timeout the write is still pending and its result is dropped. Its
+                        // callback keeps this state and event, so later writes and Close get new
+                        // ones.
+                        asyncWriteState = new ASyncState(0);
+                        manualWriteEvent = new ManualResetEvent(false);
                         throw new BarcodePrinterWriteTimeoutException();
                     }
                 }
@@ -518,7 +530,7 @@ namespace BarcodePrinter_API.Comm
 					if (safeToDecrement)
 					{
 						//If async write not completed need to decrement.
-						asyncWriteState.Counter--;
+						asyncWriteState.AddCounter(-1);
 					}
 				}
 			}

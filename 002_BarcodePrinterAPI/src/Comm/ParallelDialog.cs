@@ -52,6 +52,18 @@ namespace BarcodePrinter_API.Comm
         {
             _parallelform = new ParallelSettingForm();
         }
+        #region Comment
+        /// <summary>Release of resources used by this dialog, including its form</summary>
+        /// <param name="disposing">have you called the Dispose method in object</param>
+        #endregion
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _parallelform.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         /// <summary>
         /// 初期化

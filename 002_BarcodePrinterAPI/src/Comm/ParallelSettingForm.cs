@@ -171,7 +171,9 @@ namespace BarcodePrinter_API.Comm
             {
                 // Port enumeration failures are swallowed, and the dialog then shows an empty
                 // list.
+                // Cleared first, so a dialog shown again does not list its ports twice.
                 string[] arry = ParallelConnection.GetPortNames();
+                listBox_PortName.Items.Clear();
                 foreach (string pn in arry)
                     listBox_PortName.Items.Add(pn);
             }
@@ -206,8 +208,16 @@ namespace BarcodePrinter_API.Comm
         private void button_OK_Click(object sender, EventArgs e)
         {
             // This goes through the PortName setter. If the list text does not start with "LPT",
-            // it throws before DialogResult is set, and the dialog does not close as OK.
-            PortName = listBox_PortName.Text;
+            // such as an empty text with no port selected, the setter refuses it before
+            // DialogResult is set, and the dialog stays open.
+            try
+            {
+                PortName = listBox_PortName.Text;
+            }
+            catch (BarcodePrinterIllegalArgumentException)
+            {
+                return;
+            }
             this.DialogResult = DialogResult.OK;
         }
 

@@ -253,6 +253,18 @@ namespace BarcodePrinter_API.Comm
             // between runs until Reset.
             this._serialform = new SerialSettingForm();
         }
+        #region Comment
+        /// <summary>Release of resources used by this dialog, including its form</summary>
+        /// <param name="disposing">have you called the Dispose method in object</param>
+        #endregion
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _serialform.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         /// <summary>
         /// Reset 함수입니다.

@@ -221,8 +221,15 @@ namespace BarcodePrinter_API.Comm
         #endregion
         ~TCPConnection()
         {
-            // The finalizer runs the full Close path, including its linger wait.
-            Dispose();
+            // The finalizer runs the full Close path, including its linger wait. Close can throw,
+            // and an exception must not leave a finalizer.
+            try
+            {
+                Dispose();
+            }
+            catch
+            {
+            }
         }
 
         #region Comment

@@ -413,6 +413,8 @@ namespace BarcodePrinter_API.Comm
                         listView_Address.BeginUpdate();
                         for (int i = 0; i < AddressList.Count(); i++)
                         {
+                            // A repeated address and port is listed once, as the Add button does.
+                            if (_addressListTables.ContainsKey(AddressList[i].Address + ":" + AddressList[i].Port.ToString())) continue;
                             ListViewItem item = new ListViewItem();
                             item.Text = AddressList[i].Address;
                             item.Checked = AddressList[i].Checked;
@@ -480,8 +482,10 @@ namespace BarcodePrinter_API.Comm
                 // gives 65535 and is kept; "6553" plus "6" gives 65536 and is dropped.
                 str = str.Remove(temp.SelectionStart, temp.SelectionLength);
                 str = str.Insert(temp.SelectionStart, e.KeyChar.ToString());
-                int value = Convert.ToInt32(str, 10);
-                if (0 <= value && value <= 65535) e.Handled = false;
+                // Text that is no number, such as pasted letters or too many digits, rejects the
+                // key too.
+                int value;
+                if (int.TryParse(str, out value) && 0 <= value && value <= 65535) e.Handled = false;
                 else e.Handled = true;
             }
             else

@@ -123,11 +123,17 @@ namespace BarcodePrinter_API.Comm
 
         /// <summary>
         /// The finalizer runs the full Close, which may abort the reader thread and close native
-        /// handles.
+        /// handles. Close can throw, and an exception must not leave a finalizer.
         /// </summary>
         ~USBConnection()
         {
-            Dispose();
+            try
+            {
+                Dispose();
+            }
+            catch
+            {
+            }
         }
 
         public void Dispose()
@@ -208,7 +214,7 @@ namespace BarcodePrinter_API.Comm
                         conn.asyncReadCallback, conn.asyncReadState);
                     // Counter counts reads in flight. EndReadCallback decrements it, and Close
                     // polls it until it reaches zero.
-                    conn.asyncReadState.Counter += 1;
+                    conn.asyncReadState.AddCounter(1);
                     isset = conn.manualReadEvent.WaitOne(milliseconds, true);
                     System.Diagnostics.Debug.Assert(isset);
                     // The event was set but the read is not complete, so the signal came from
@@ -263,7 +269,7 @@ namespace BarcodePrinter_API.Comm
             }
             finally
             {
-                state.Counter -= 1;
+                state.AddCounter(-1);
                 state.ManualEvent.Set();
             }
         }
@@ -355,8 +361,16 @@ namespace BarcodePrinter_API.Comm
                     ref security, Kernel32Declarations.OPEN_EXISTING, flags, System.IntPtr.Zero);
                 if (Kernel32Declarations.INVALID_HANDLE_VALUE == handleRead)
                 {
-                    Close();
-                    ThrowException();
+                    // The write handle is open, so Close's own calls would overwrite the error;
+                    // it is read first.
+                    try
+                    {
+                        ThrowException();
+                    }
+                    finally
+                    {
+                        Close();
+                    }
                 }
             }
 
@@ -431,6 +445,7 @@ namespace BarcodePrinter_API.Comm
 
             try
             {
+                // thread stays set, so the events below are still set for waiting readers.
                 if (null != thread)
                 {
                     if (thread.IsAlive)
@@ -438,10 +453,10 @@ namespace BarcodePrinter_API.Comm
                         thread.Abort();
                         thread.Join();
                     }
-                    thread = null;
                 }
 
-                if (Kernel32Declarations.INVALID_HANDLE_VALUE != handle)
+                // A handle that a stream owns is closed with its stream below.
+                if (Kernel32Declarations.INVALID_HANDLE_VALUE != handle && null == fStream)
                 {
                     Kernel32Declarations.FlushFileBuffers(handle);
                     if (false == Kernel32Declarations.CloseHandle(handle))
@@ -465,7 +480,7 @@ namespace BarcodePrinter_API.Comm
                     closed = true;
                 }
 
-                if (Kernel32Declarations.INVALID_HANDLE_VALUE != handleRead)
+                if (Kernel32Declarations.INVALID_HANDLE_VALUE != handleRead && null == fStreamRead)
                 {
                     Kernel32Declarations.FlushFileBuffers(handleRead);
                     if (false == Kernel32Declarations.CloseHandle(handleRead))
@@ -545,7 +560,7 @@ namespace BarcodePrinter_API.Comm
                 }
                 try
                 {
-                    if (Kernel32Declarations.INVALID_HANDLE_VALUE != handle)
+                    if (Kernel32Declarations.INVALID_HANDLE_VALUE != handle && null == fStream)
                     {
                         Kernel32Declarations.CloseHandle(handle);
                         handle = Kernel32Declarations.INVALID_HANDLE_VALUE;
@@ -572,7 +587,7 @@ namespace BarcodePrinter_API.Comm
 
                 try
                 {
-                    if (Kernel32Declarations.INVALID_HANDLE_VALUE != handleRead)
+                    if (Kernel32Declarations.INVALID_HANDLE_VALUE != handleRead && null == fStreamRead)
                     {
                         Kernel32Declarations.CloseHandle(handleRead);
                         handleRead = Kernel32Declarations.INVALID_HANDLE_VALUE;

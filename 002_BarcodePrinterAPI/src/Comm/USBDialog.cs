@@ -55,6 +55,18 @@ namespace BarcodePrinter_API.Comm
             _USBform = new USBSettingForm();
         }
         #region Comment
+        /// <summary>Release of resources used by this dialog, including its form</summary>
+        /// <param name="disposing">have you called the Dispose method in object</param>
+        #endregion
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _USBform.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #region Comment
         /// <summary>Reset the setting of this dialog</summary>
         #endregion
         public override void Reset()

@@ -65,8 +65,7 @@ namespace BarcodePrinter_API.Emulation.PPLB {
 				case PPLBBarCodeType.Code_128_Mode_C: { s = "1C"; break; }
 				case PPLBBarCodeType.UCC_EAN_128: { s = "1E"; break; }
 				case PPLBBarCodeType.Interleaved_2_of_5: {
-						// The same ratio check guards every 2 of 5, Code 39 and Codabar variant;
-						// Code 39 with check digit is mapped without it.
+						// The same ratio check guards every 2 of 5, Code 39 and Codabar variant.
 						if (!InternalFun.__wide2narrow_radio(radio)) {
 							throw new BarcodePrinterIllegalArgumentException();
 						}
@@ -109,7 +108,13 @@ namespace BarcodePrinter_API.Emulation.PPLB {
 						s = "3";
 						break;
 					}
-				case PPLBBarCodeType.Code_39_With_Check_Digit: { s = "3C"; break; }
+				case PPLBBarCodeType.Code_39_With_Check_Digit: {
+						if (!InternalFun.__wide2narrow_radio(radio)) {
+							throw new BarcodePrinterIllegalArgumentException();
+						}
+						s = "3C";
+						break;
+					}
 				case PPLBBarCodeType.Code_93: { s = "9"; break; }
 				case PPLBBarCodeType.EAN_13: { s = "E30"; break; }
 				case PPLBBarCodeType.EAN_13_2_Digit_Add_on: { s = "E32"; break; }
@@ -245,7 +250,7 @@ namespace BarcodePrinter_API.Emulation.PPLB {
 			}
 
 			if (x < 0 || x > PPLB.MAX_LABEL_WH || y < 0 || y > PPLB.MAX_LABEL_WH
-				|| service < 0 || service > 1000 || country < 0 || country > 1000
+				|| service < 0 || service > 999 || country < 0 || country > 999
 				|| null == data || 0 == data.Length
 				|| !Enum.IsDefined(typeof(PPLBMaxiCodeMode), mode)
 				) {
@@ -267,7 +272,7 @@ namespace BarcodePrinter_API.Emulation.PPLB {
 			head += ",M,m" + Convert.ToChar(mode);
 			head += ",\"";
 			// Service and country are zero padded to three digits, so service 5 becomes 005; the
-			// range check allows up to 1000, which would print four digits.
+			// range check keeps them to three digits.
 			head += service.ToString("000") + "," + country.ToString("000") + "," + zipcode + ",";
 			Util.Out.__CopyToBuffer(head, parent.queueBuf);
 

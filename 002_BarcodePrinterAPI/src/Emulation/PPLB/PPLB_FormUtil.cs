@@ -325,12 +325,14 @@ namespace BarcodePrinter_API.Emulation.PPLB
 					LogFile.Append( s );
 					LogFile.Append( data, 0, data.Length );
 				}
-				// s is appended a second time here, so the "data:" label appears again after the
-				// dump.
+				s = "\r\n";
 				LogFile.Append( s );
 			}
-			// Data is not checked for null, so a null array fails at data.Length after "?" has
-			// already been queued.
+			// A null array is refused before anything is queued.
+			if ( null == data )
+			{
+				throw new BarcodePrinterIllegalArgumentException();
+			}
 			Out.__CopyToBuffer( "?\r\n", parent.queueBuf );
 			Out.__CopyToBuffer( data, 0, data.Length, parent.queueBuf );		
 			Out.__CopyToBuffer( "\r\n", parent.queueBuf );

@@ -613,12 +613,13 @@ namespace BarcodePrinter_API.Emulation.PPLB
             }
             if (!InternalFun.__ConvertBMPToPCX(resize, ref data))
             {
+                resize.Dispose();
                 throw new BarcodePrinterGeneralException();
             }
             else
             {
                 string headerMsg;
-                // The scaled copy is disposed only on the success path, after conversion.
+                // The scaled copy is disposed after conversion, on either path.
                 resize.Dispose();
                 headerMsg = "GM\"" + imagename + "\"" + data.Length + "\r\n";
 

@@ -121,14 +121,14 @@ namespace BarcodePrinter_API.Emulation.PPLB
 				throw new BarcodePrinterIllegalArgumentException();
 			}
 
-			// The command has the form A x,y,orient,font,height,width,R|N,"data". For example
-			// x=10, y=20, height 2 and width 1 give A10,20,<o>,<f>,2,1,N,"...". The height
-			// multiple comes before the width multiple.
+			// The command has the form A x,y,orient,font,width,height,R|N,"data". For example
+			// x=10, y=20, width 1 and height 2 give A10,20,<o>,<f>,1,2,N,"...". The horizontal
+			// (width) multiple comes before the vertical (height) multiple.
 			string text = "A" + x + "," + y;
 			// Convert.ToChar on the enum value uses its numeric value as the character code, so
 			// each enum member must be defined as the code of its command letter.
 			text += "," + Convert.ToChar( orient ) + "," + Convert.ToChar( font );
-			text += "," + heightMultiple + "," + widthMultiple;
+			text += "," + widthMultiple + "," + heightMultiple;
 			text += "," + __ConvertReverseImageCommand( reverseImage ) + ",\"";
 			Out.__CopyToBuffer( text, parent.queueBuf );
 
@@ -206,7 +206,7 @@ namespace BarcodePrinter_API.Emulation.PPLB
 
 			string text = "A" + x + "," + y;
 			text += "," + Convert.ToChar( orient ) + "," + Convert.ToChar( font );
-			text += "," + heightMultiple + "," + widthMultiple;
+			text += "," + widthMultiple + "," + heightMultiple;
 			// A variable reference is written without quotes, unlike literal data, so the printer
 			// takes it as a name.
 			text += "," + __ConvertReverseImageCommand( reverseImage ) + ",";

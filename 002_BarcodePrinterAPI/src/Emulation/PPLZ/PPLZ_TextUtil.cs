@@ -258,9 +258,10 @@ namespace BarcodePrinter_API.Emulation.PPLZ
             int iSetSize = 2;
             int iWidth = 10, iHeight = 10;
             try {
-                while (0 != iSetSize--) {
-                    Bitmap bitmap = new Bitmap(iWidth, iHeight);
-                    Graphics graphics = Graphics.FromImage(bitmap);
+                // The using blocks release the bitmap and graphics when a step below throws.
+                while (0 != iSetSize--)
+                using (Bitmap bitmap = new Bitmap(iWidth, iHeight))
+                using (Graphics graphics = Graphics.FromImage(bitmap)) {
                     FontStyle fs = FontStyle.Regular;
                     if (useBold) fs |= FontStyle.Bold;
                     if (useItalic) fs |= FontStyle.Italic;
