@@ -429,22 +429,14 @@ namespace BarcodePrinter_API.Comm
             // BytesAvailable always returns 0 here, so -1, which would wait for data forever,
             // returns at once. A positive timeout is spent in steps of at most 10 ms, e.g. 25
             // sleeps 10, 10, 5. Zero or another negative value returns at once.
-            if (-1 == maxTimeout) return;
-            while ((-1 == maxTimeout) || (0 < maxTimeout))
+            while (0 < maxTimeout)
             {
                 if (0 != this.BytesAvailable()) break;
 
-                if (-1 == maxTimeout)
-                {
-                    System.Threading.Thread.Sleep(10);
-                }
-                else
-                {
-                    int sleepMsec = System.Math.Min(10, maxTimeout);
-                    System.Threading.Thread.Sleep(sleepMsec);
+                int sleepMsec = System.Math.Min(10, maxTimeout);
+                System.Threading.Thread.Sleep(sleepMsec);
 
-                    maxTimeout -= sleepMsec;
-                }
+                maxTimeout -= sleepMsec;
             }
         }
     }

@@ -171,8 +171,8 @@ namespace BarcodePrinter_API.Comm
             {
                 // Port enumeration failures are swallowed, and the dialog then shows an empty
                 // list.
-                // Cleared first, so a dialog shown again does not list its ports twice.
                 string[] arry = ParallelConnection.GetPortNames();
+                // Cleared first, so a dialog shown again does not list its ports twice.
                 listBox_PortName.Items.Clear();
                 foreach (string pn in arry)
                     listBox_PortName.Items.Add(pn);

@@ -413,15 +413,15 @@ namespace BarcodePrinter_API.Comm
                         listView_Address.BeginUpdate();
                         for (int i = 0; i < AddressList.Count(); i++)
                         {
+                            string str = AddressList[i].Address + ":" + AddressList[i].Port.ToString();
                             // A repeated address and port is listed once, as the Add button does.
-                            if (_addressListTables.ContainsKey(AddressList[i].Address + ":" + AddressList[i].Port.ToString())) continue;
+                            if (_addressListTables.ContainsKey(str)) continue;
                             ListViewItem item = new ListViewItem();
                             item.Text = AddressList[i].Address;
                             item.Checked = AddressList[i].Checked;
                             item.SubItems.Add(AddressList[i].Port.ToString());
                             listView_Address.Items.Add(item);
                             // HashTableに追加
-                            string str = AddressList[i].Address + ":" + AddressList[i].Port.ToString();
                             _addressListTables.Add(str, item);
                         }
                         listView_Address.EndUpdate();
