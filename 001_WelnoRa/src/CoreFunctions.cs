@@ -48,8 +48,8 @@ namespace WelnoRa
             // query string.
             string argoxDownloadUrl = Properties.Settings.Default.ArgoxSettingsUrl + "?userName=" + HttpUtility.UrlEncode(Properties.Settings.Default.Username);
 
-            string argoxXMLPath = supportFunctionsClass.PrinterUtilityPath();
-            if (!string.IsNullOrEmpty(argoxXMLPath) && Directory.Exists(argoxXMLPath))
+            string printerUtilityPath = supportFunctionsClass.PrinterUtilityPath();
+            if (!string.IsNullOrEmpty(printerUtilityPath) && Directory.Exists(printerUtilityPath))
             {
                 using (var client = new WebClient())
                 {
@@ -62,16 +62,15 @@ namespace WelnoRa
 
                 if (File.Exists("argox-settings.xml"))
                 {
-                   Process exportXML = new Process();
-                   string path = argoxXMLPath + "PrinterUtility.exe";
-                   exportXML.StartInfo.FileName = path;
-                   exportXML.StartInfo.Arguments = "\"-i=1,ALL\" -xml \"argox-settings.xml\"";
-                   exportXML.StartInfo.UseShellExecute = true;
+                   Process printerUtilityProcess = new Process();
+                   printerUtilityProcess.StartInfo.FileName = printerUtilityPath + "PrinterUtility.exe";
+                   printerUtilityProcess.StartInfo.Arguments = "\"-i=1,ALL\" -xml \"argox-settings.xml\"";
+                   printerUtilityProcess.StartInfo.UseShellExecute = true;
                    // runas asks Windows to start the utility elevated, which requires
                    // UseShellExecute.
-                   exportXML.StartInfo.Verb = "runas";
-                   exportXML.Start();
-                   exportXML.WaitForExit();
+                   printerUtilityProcess.StartInfo.Verb = "runas";
+                   printerUtilityProcess.Start();
+                   printerUtilityProcess.WaitForExit();
 
                    // The downloaded settings file is deleted once the utility has exited.
                    File.Delete("argox-settings.xml");
@@ -82,7 +81,7 @@ namespace WelnoRa
                 }
             } else
             {
-                MessageBox.Show("PrinterUtility not found: " + argoxXMLPath, "WelnoRa", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("PrinterUtility not found: " + printerUtilityPath, "WelnoRa", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -116,11 +115,11 @@ namespace WelnoRa
 
                     // The login uses a password grant, and the returned bearer token authorizes
                     // the switch call.
-                    var temp = client.PostAsync(loginUrl, encodedContent).Result;
+                    var loginResponse = client.PostAsync(loginUrl, encodedContent).Result;
 
-                    if (temp.IsSuccessStatusCode)
+                    if (loginResponse.IsSuccessStatusCode)
                     {
-                        var responseContent = await temp.Content.ReadAsStringAsync();
+                        var responseContent = await loginResponse.Content.ReadAsStringAsync();
 
                         var tokenObject = JObject.Parse(responseContent);
                         string token = tokenObject["access_token"].ToString();
@@ -129,10 +128,10 @@ namespace WelnoRa
 
                         var postUrl = apiBaseUrl + "/" + apiVersion + "/labels/printers/switch";
 
-                        var tempPost = client.PostAsync(postUrl, null).Result;
-                        if (tempPost.IsSuccessStatusCode)
+                        var switchResponse = client.PostAsync(postUrl, null).Result;
+                        if (switchResponse.IsSuccessStatusCode)
                         {
-                            var responseContentPost = await tempPost.Content.ReadAsStringAsync();
+                            var responseContentPost = await switchResponse.Content.ReadAsStringAsync();
 
                             // The switch endpoint answers with a bare true or false. False, or a
                             // body that cannot be parsed, falls into the same error message as an
@@ -234,8 +233,7 @@ namespace WelnoRa
                 // Read-only files are skipped rather than forced.
                 if (file.IsReadOnly)
                     continue;
-                var lastWriteTimeUtc = file.LastWriteTimeUtc;
-                if (lastWriteTimeUtc < notAfter)
+                if (file.LastWriteTimeUtc < notAfter)
                     TryDeleteFile(file);
             }
             
@@ -420,11 +418,11 @@ namespace WelnoRa
                 var requirementsCheck = false;
 
     
-            String chromeFolder = supportFunctionsClass.FindChromeFolder();
+            String chromePath = supportFunctionsClass.FindChromePath();
             String identityReader = supportFunctionsClass.FindIdentityReaderPath();
             var combiAccount = Properties.Settings.Default.CombiAccount;
 
-            if (string.IsNullOrEmpty(chromeFolder))
+            if (string.IsNullOrEmpty(chromePath))
             {
                 MessageBox.Show("No installation of Google Chrome detected.", "WelnoRa", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 requirementsCheck = false;
@@ -438,7 +436,7 @@ namespace WelnoRa
             if (requirementsCheck == true)
             {
                 supportFunctionsClass.CleanUpLogger();
-                chromeProcess.StartInfo.FileName = chromeFolder;
+                chromeProcess.StartInfo.FileName = chromePath;
 
                 // A reader starts only when it is enabled and its executable was found. If both
                 // readers are enabled, fingerprint mode (0) takes priority over badge mode (1).
@@ -466,7 +464,7 @@ namespace WelnoRa
                 if (combiAccount)
                 {
                     chromeCacheSecondPath = supportFunctionsClass.CreateRandomPath();
-                    secondChromeProcess.StartInfo.FileName = chromeFolder;
+                    secondChromeProcess.StartInfo.FileName = chromePath;
                     secondChromeProcess.StartInfo.Arguments = supportFunctionsClass.GetCommandArguments(true, chromeCacheSecondPath);
                     secondChromeProcess.Start();
                 }
@@ -654,8 +652,8 @@ namespace WelnoRa
 
         private void StartTeamViewer()
         {
-            ProcessesHandler sp = new ProcessesHandler();
-            sp.InitializeTeamViewer();
+            ProcessesHandler processesHandler = new ProcessesHandler();
+            processesHandler.InitializeTeamViewer();
         }
 
         public void CheckForUpdates()
@@ -709,8 +707,8 @@ namespace WelnoRa
             {
                 // An error in the reader's log path, such as a missing reader, jumps to the catch,
                 // so the launcher's own logs are then not cleaned either.
-                FileInfo chromeLaunchExecutable = new FileInfo(supportFunctionsClass.FindIdentityReaderPath());
-                DirectoryInfo identityReaderDirectory = new DirectoryInfo(Path.Combine(chromeLaunchExecutable.Directory.FullName, @"Logger"));
+                FileInfo identityReaderExecutable = new FileInfo(supportFunctionsClass.FindIdentityReaderPath());
+                DirectoryInfo identityReaderDirectory = new DirectoryInfo(Path.Combine(identityReaderExecutable.Directory.FullName, @"Logger"));
                 // Log files whose last write is more than 30 days old are deleted. Both log
                 // folders use the same cut-off.
                 var deleteThreshold = DateTime.UtcNow.AddDays(-30);
@@ -731,8 +729,7 @@ namespace WelnoRa
             {
                 foreach (FileInfo file in directoryInfo.GetFiles("*.log"))
                 {
-                    var lastWriteTimeUtc = file.LastWriteTimeUtc;
-                    if (lastWriteTimeUtc < deleteBefore)
+                    if (file.LastWriteTimeUtc < deleteBefore)
                         TryDeleteFile(file);
                 }
             }

@@ -20,39 +20,39 @@ namespace WelnoRa
                 // user.config are carried over on the first run of a new version.
                 EnsureSettingsFileIsUpdated();
                 CoreFunctions.TryCleanUpAllOldLogFiles();
-                var c = new CoreFunctions();
+                var coreFunctions = new CoreFunctions();
 
                 // Only the first argument is examined; any further arguments are ignored.
                 if (startupArguments.Length != 0)
                 {
                     if (startupArguments[0] == staticConfig.STARTUP_PARAMETER_SETTINGS)
                     {
-                        c.ShowSettingsScreen();
+                        coreFunctions.ShowSettingsScreen();
                     }
                     else if (startupArguments[0] == staticConfig.STARTUP_PARAMETER_AFTERUPDATE)
                     {
-                        c.CleanUpAfterUpdate();
+                        coreFunctions.CleanUpAfterUpdate();
                     }
                     else
                     {
                         MessageBox.Show("Invalid startup parameter is sent. The application will shut down.", "Gallerio Operator", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
-                else if(c.HandleMultiInstance())
+                else if(coreFunctions.HandleMultiInstance())
                 {
                     try
                     {
                         // A failed disk cleanup is logged and does not stop the update check,
                         // calibration check or launch.
-                        c.ForceDiskCleanupIfLowOnDiskSpace();
+                        coreFunctions.ForceDiskCleanupIfLowOnDiskSpace();
                     }
                     catch (Exception ex)
                     {
                         Logger.Error(ex.ToString());
                     }
-                    c.CheckForUpdates();
-                    c.CheckForCalibrate();
-                    c.RunOperator();
+                    coreFunctions.CheckForUpdates();
+                    coreFunctions.CheckForCalibrate();
+                    coreFunctions.RunOperator();
                 }
             }
             catch (Exception e)

@@ -5,7 +5,7 @@ namespace WelnoRa.Helpers
     class StaticConfig
     {
         /// <summary>
-        /// Compared against elapsed time elsewhere; the unit is set by the callers.
+        /// Days between touchscreen calibrations.
         /// </summary>
         public readonly int CALIBRATION_INTERVAL = 90;
         public readonly String STARTUP_PARAMETER_SETTINGS = "/settings";

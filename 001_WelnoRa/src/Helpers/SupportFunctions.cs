@@ -115,10 +115,10 @@ namespace WelnoRa.Helpers
         /// <returns></returns>
         public List<Process> FindGallerioChromeProcesses()
         {
-            Process[] chromeInstance = Process.GetProcessesByName("chrome");
+            Process[] chromeInstances = Process.GetProcessesByName("chrome");
             // Selects only the Chrome windows whose title contains "Gallerio Operator"; background
             // Chrome processes have an empty title and are left out.
-            return chromeInstance.Where(x => x.MainWindowTitle.Contains("Gallerio Operator")).ToList();
+            return chromeInstances.Where(x => x.MainWindowTitle.Contains("Gallerio Operator")).ToList();
         }
 
         /// <summary>
@@ -297,17 +297,17 @@ namespace WelnoRa.Helpers
         /// <returns></returns>
         public string GetGalaxyTouchPath()
         {
-            String programFilesX86 = GetProgramFilesPath();
+            String programFilesPath = GetProgramFilesPath();
 
             // The 4-point calibration tool is preferred; the HID tool is used only when the first
             // one is missing. An empty result means no tool was found.
-            String galaxyTouchPath = Path.Combine(programFilesX86, "eGalaxTouch", "xAuto4ptscal.exe");
+            String galaxyTouchPath = Path.Combine(programFilesPath, "eGalaxTouch", "xAuto4ptscal.exe");
             if (File.Exists(galaxyTouchPath))
             {
                 return galaxyTouchPath;
             }
 
-            galaxyTouchPath = Path.Combine(programFilesX86, "HIDeGalaxTouch", "xHidAutoCal.exe");
+            galaxyTouchPath = Path.Combine(programFilesPath, "HIDeGalaxTouch", "xHidAutoCal.exe");
             if (File.Exists(galaxyTouchPath))
             {
                 return galaxyTouchPath;
@@ -375,14 +375,14 @@ namespace WelnoRa.Helpers
         public string FindIdentityReaderPath()
         {
             // Check for fingerprint service
-            String identitiyReaderPath = CheckTrailingSlash(AppDomain.CurrentDomain.BaseDirectory) + @"Gallerio.IdentityReader\Gallerio.IdentityReader.exe";
+            String identityReaderPath = CheckTrailingSlash(AppDomain.CurrentDomain.BaseDirectory) + @"Gallerio.IdentityReader\Gallerio.IdentityReader.exe";
             String fingerPrintPath = CheckTrailingSlash(AppDomain.CurrentDomain.BaseDirectory) + @"FingerPrintService\FingerprintService.exe";
 
             // The identity reader takes precedence over the fingerprint service; an empty string
             // means neither exists.
-            if (File.Exists(identitiyReaderPath))
+            if (File.Exists(identityReaderPath))
             {
-                return identitiyReaderPath;
+                return identityReaderPath;
             }
 
             if (File.Exists(fingerPrintPath))
@@ -394,10 +394,10 @@ namespace WelnoRa.Helpers
         }
 
         /// <summary>
-        /// Finds the chrome folder.
+        /// Finds the chrome executable.
         /// </summary>
         /// <returns></returns>
-        public String FindChromeFolder()
+        public String FindChromePath()
         {
             String chromePath = string.Empty;
 
@@ -528,10 +528,9 @@ namespace WelnoRa.Helpers
             try
             {
                 // Remove all old logs, lets say files older than 1 month
-                DateTime filterDate = new DateTime();
                 // Files are judged by creation time, so a log that is still being appended to is
                 // deleted once it was created more than a month ago.
-                filterDate = DateTime.Now.AddMonths(-1);
+                DateTime filterDate = DateTime.Now.AddMonths(-1);
 
                 if (Directory.Exists(CheckTrailingSlash(AppDomain.CurrentDomain.BaseDirectory) + "Logger"))
                 {
@@ -696,7 +695,7 @@ namespace WelnoRa.Helpers
                     action();
                 }
                 else
-                    throw new ThreadStateException($"AttachThreadInput failed.");
+                    throw new ThreadStateException("AttachThreadInput failed.");
             }
             finally
             {
