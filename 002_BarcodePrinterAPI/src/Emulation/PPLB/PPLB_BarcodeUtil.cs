@@ -266,8 +266,6 @@ namespace BarcodePrinter_API.Emulation.PPLB {
 					throw new BarcodePrinterIllegalArgumentException();
 			}
 
-			// Computed but never used; the mode is emitted through Convert.ToChar below.
-			int iMode = Convert.ToInt32(mode);
 			string head = "b" + x + "," + y;
 			head += ",M,m" + Convert.ToChar(mode);
 			head += ",\"";

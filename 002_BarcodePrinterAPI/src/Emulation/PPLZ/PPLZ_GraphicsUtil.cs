@@ -210,21 +210,21 @@ namespace BarcodePrinter_API.Emulation.PPLZ
 			}
 
 			byte[] originalData = new byte[0], compressData = new byte[0];
-			int widthInBytes = 0, widthInPixels = 0;
-			// The mono conversion fills originalData and the two widths. A false result stops the
+			int width = 0, height = 0;
+			// The mono conversion fills originalData, the width and the height. A false result stops the
 			// method before any partial command reaches the queue.
-			if (InternalFun.__ConvertColorToMono(filename, ref widthInBytes, ref widthInPixels, ref originalData) == false)
+			if (InternalFun.__ConvertColorToMono(filename, ref width, ref height, ref originalData) == false)
 			{
 				throw new BarcodePrinterGeneralException();
 			}
 
-			// Header is total byte count then row count. Storage enum value is cast to its drive
-			// letter character. The row count divides by widthInPixels, so a zero width throws
+			// Header is total byte count then bytes per row. Storage enum value is cast to its drive
+			// letter character. The bytes per row divide by height, so a zero height throws
 			// DivideByZeroException here.
 			string sz = "~DG"
 					  + Convert.ToChar(storageType) + ":" + imagename + ".GRF"
 					  + "," + originalData.Length
-					  + "," + originalData.Length / widthInPixels
+					  + "," + originalData.Length / height
 					  + ",";
 			Out.__CopyToBuffer(sz, parent.queueBuf);
 
@@ -334,7 +334,7 @@ namespace BarcodePrinter_API.Emulation.PPLZ
 
 			// Only an exact Bitmap type is accepted; a derived type is rejected.
 			if (bitmap == null
-			 || ((object)bitmap).GetType() != typeof(Bitmap)
+			 || bitmap.GetType() != typeof(Bitmap)
 			 || InternalFun.__IsObjectName(imagename) == false
 			 || Enum.IsDefined(typeof(PPLZStorage), storageType) == false
 			 || Enum.IsDefined(typeof(PPLZDataFormat), formatType) == false)
@@ -343,8 +343,8 @@ namespace BarcodePrinter_API.Emulation.PPLZ
 			}
 
 			byte[] originalData = new byte[0], compressData = new byte[0];
-			int widthInBytes = 0, widthInPixels = 0;
-			if (InternalFun.__ConvertColorToMono(bitmap, ref widthInBytes, ref widthInPixels, ref originalData) == false)
+			int width = 0, height = 0;
+			if (InternalFun.__ConvertColorToMono(bitmap, ref width, ref height, ref originalData) == false)
 			{
 				throw new BarcodePrinterGeneralException();
 			}
@@ -352,7 +352,7 @@ namespace BarcodePrinter_API.Emulation.PPLZ
 			string sz = "~DG"
 					  + Convert.ToChar(storageType) + ":" + imagename + ".GRF"
 					  + "," + originalData.Length
-					  + "," + originalData.Length / widthInPixels
+					  + "," + originalData.Length / height
 					  + ",";
 			Out.__CopyToBuffer(sz, parent.queueBuf);
 
