@@ -90,7 +90,7 @@ namespace Printer_Utility
         }
 
 
-        public bool AddDataTimeInfo
+        public bool AddDateTimeInfo
         {
             get
             {
@@ -675,8 +675,7 @@ namespace Printer_Utility
         {
             try
             {
-                // WM_DEVICECHANGE message
-                if (m.Msg == 0x0219)
+                if (m.Msg == DeviceManagementApiDeclarations.WM_DEVICECHANGE)
                 {
                     System.Console.WriteLine("WM_DEVICECHANGE");
                     // Only acts when auto detection is on. The message is passed on to
@@ -685,7 +684,7 @@ namespace Printer_Utility
                     {
                         switch (m.WParam.ToInt32())
                         {
-                            case 0x8000:    // DBT_DEVICEARRIVAL: Change in the hardware configuration - a device has been added
+                            case DeviceManagementApiDeclarations.DBT_DEVICEARRIVAL:    // Change in the hardware configuration - a device has been added
                                 // An arrival only matters when no USB device is chosen yet; a
                                 // chosen device is kept when others are plugged in.
                                 if (string.IsNullOrEmpty(setting.AppInfo.Main_USBDevicePath))
@@ -695,7 +694,7 @@ namespace Printer_Utility
                                     EnableMainTimer(TimerType.DetectUSB);
                                 }
                                 break;
-                            case 0x8004:    // DBT_DEVICEREMOVECOMPLETE
+                            case DeviceManagementApiDeclarations.DBT_DEVICEREMOVECOMPLETE:
                                 // A removal only matters when it is the chosen device.
                                 if (usbDeviceManagement.DeviceNameMatch(m, setting.AppInfo.Main_USBDevicePath))
                                 {
@@ -923,7 +922,7 @@ namespace Printer_Utility
             return index;
         }
 
-        public string ConverProgressInfo(int index)
+        public string ConvertProgressInfo(int index)
         {
             string info = "";
             // Text shown in brackets in the progress lines, as in "[COM1], message, ".
@@ -1017,7 +1016,7 @@ namespace Printer_Utility
                 // Index 0 with supportMultiLan false: Multi-LAN gets the warning and null, and any
                 // other port opens once.
                 index = myForm.ModifyPortListIndex(ref index);
-                progressInfo = String.Format(progressInfo0, myForm.ConverProgressInfo(index), ProgressMessage);
+                progressInfo = String.Format(progressInfo0, myForm.ConvertProgressInfo(index), ProgressMessage);
 
                 connection = myForm.CreateInterface(true, false, false, ref index, setting.AppInfo.Menu_ReadTimeout, setting.AppInfo.Menu_WriteTimeout, true);
                 if (connection == null)
@@ -1052,11 +1051,11 @@ namespace Printer_Utility
 
                             // Copied to a new array of exactly totalBytes because readBuffer is
                             // reused by the next read.
-                            byte[] temp = new byte[totalBytes];
-                            Array.Copy(readBuffer, 0, temp, 0, totalBytes);
+                            byte[] received = new byte[totalBytes];
+                            Array.Copy(readBuffer, 0, received, 0, totalBytes);
                             // Invoke runs ProcessData on the UI thread and waits for it, so pages
                             // may touch their controls.
-                            this.Invoke(new Action(() => myForm.ProcessData(temp)));
+                            this.Invoke(new Action(() => myForm.ProcessData(received)));
                         }
                     }
                 }
@@ -1124,7 +1123,7 @@ namespace Printer_Utility
                         ProgressMessage = progressMessage;
                 }
                 progressForm.MessageBoxCaption = appTitle;
-                progressForm.AddDateTimeInfo = AddDataTimeInfo;
+                progressForm.AddDateTimeInfo = AddDateTimeInfo;
 
                 // ShowDialog blocks until the worker ends; the result tells how it ended.
                 DialogResult ret = progressForm.ShowDialog();
@@ -1199,7 +1198,7 @@ namespace Printer_Utility
                         // Create communication channel.
                         index = index + 1;
                         index = myForm.ModifyPortListIndex(ref index);
-                        progressInfo = String.Format(progressInfo0, myForm.ConverProgressInfo(index), ProgressMessage);
+                        progressInfo = String.Format(progressInfo0, myForm.ConvertProgressInfo(index), ProgressMessage);
                         connection = myForm.CreateInterface(false, true, false, ref index, setting.AppInfo.Menu_ReadTimeout, setting.AppInfo.Menu_WriteTimeout, false);
                     }
                     catch (Exception ex)
@@ -1277,7 +1276,7 @@ namespace Printer_Utility
                 progressForm.Text = GetResourceString.GetString("TITLE_GET_PRINTER_PARAMETER");
                 ProgressMessage = GetResourceString.GetString("TITLE_GET_PARAMETER");
                 progressForm.MessageBoxCaption = appTitle;
-                progressForm.AddDateTimeInfo = AddDataTimeInfo;
+                progressForm.AddDateTimeInfo = AddDateTimeInfo;
 
                 DialogResult ret = progressForm.ShowDialog();
                 if (ret == DialogResult.Cancel)
@@ -1342,7 +1341,7 @@ namespace Printer_Utility
                         // Create communication channel.
                         index = index + 1;
                         index = myForm.ModifyPortListIndex(ref index);
-                        progressInfo = String.Format(progressInfo0, myForm.ConverProgressInfo(index), ProgressMessage);
+                        progressInfo = String.Format(progressInfo0, myForm.ConvertProgressInfo(index), ProgressMessage);
                         // supportMultiLan is false, so this only works for single ports. The loop
                         // reads once and ends on the second pass.
                         connection = CreateInterface(true, false, false, ref index, setting.AppInfo.Menu_ReadTimeout, setting.AppInfo.Menu_WriteTimeout, false);
@@ -1499,7 +1498,7 @@ namespace Printer_Utility
             InitTimeoutValue();
 
             //===== Other =====
-            addDateTimeInformationToolStripMenuItem.Checked = AddDataTimeInfo;
+            addDateTimeInformationToolStripMenuItem.Checked = AddDateTimeInfo;
 
             return;
         }
@@ -1704,7 +1703,7 @@ namespace Printer_Utility
             listView_Main.Items[pageSelectIndex].Focused = true;
             listView_Main.Items[pageSelectIndex].Selected = true;
             ListViewItem nowItem0 = listView_Main.Items[pageSelectIndex];
-            nowItem0.ImageIndex = (int)(nowItem0.ImageIndex) + 1;//按鍵開啟:1 =0+1->e.g.PNG:print-download-select.png
+            nowItem0.ImageIndex = nowItem0.ImageIndex + 1;//按鍵開啟:1 =0+1->e.g.PNG:print-download-select.png
             listView_Main.Items[pageSelectIndex].Font = new Font(listView_Main.Font, System.Drawing.FontStyle.Underline);
             // Restores the window size kept in the settings.
             this.Size = new Size(setting.AppInfo.Width, setting.AppInfo.Height);
@@ -1930,7 +1929,7 @@ namespace Printer_Utility
             ListViewItem nowItem = listView_Main.Items[pageSelectIndex];
             // Puts back the normal icon of the page being left before pageSelectIndex moves.
             // Otherwise that item keeps the selected icon.
-            nowItem.ImageIndex = (int)(nowItem.ImageIndex) - 1;
+            nowItem.ImageIndex = nowItem.ImageIndex - 1;
             listView_Main.Items[pageSelectIndex].Font = new Font(listView_Main.Font, System.Drawing.FontStyle.Regular);
 
             // 重新設定 SelectIndex
@@ -1938,7 +1937,7 @@ namespace Printer_Utility
 
             // 更改目前 icon 資訊
             ListViewItem nowItem2 = listView_Main.Items[pageSelectIndex];
-            nowItem2.ImageIndex = (int)(nowItem2.ImageIndex) + 1;
+            nowItem2.ImageIndex = nowItem2.ImageIndex + 1;
             //按鍵開啟:1 =0+1->e.g.PNG:[print-download-select.png]
             listView_Main.Items[pageSelectIndex].Font = new Font(listView_Main.Font, System.Drawing.FontStyle.Underline);
 
@@ -2113,10 +2112,10 @@ namespace Printer_Utility
 
             if (setting.AppInfo.Menu_EnabledAutoDetectUSB)
             {
-                // deviceKey1 is filled in step with devicePaths; index keeps the two aligned.
-                string[] deviceKey0 = new string[] { };
-                string[] deviceKey1 = new string[] { };
-                string[] devicePaths = USBConnection.GetDevicePaths(ref deviceKey0, ref deviceKey1);
+                // modelNames is filled in step with devicePaths; index keeps the two aligned.
+                string[] hardwareIDs = new string[] { };
+                string[] modelNames = new string[] { };
+                string[] devicePaths = USBConnection.GetDevicePaths(ref hardwareIDs, ref modelNames);
 
                 bool bHaveModel = false;
                 int index = 0;
@@ -2125,7 +2124,7 @@ namespace Printer_Utility
                     // The saved device is still present, so only its model name is refreshed.
                     if (devicePath.Equals(setting.AppInfo.Main_USBDevicePath))
                     {
-                        setting.AppInfo.Main_USBModelName = deviceKey1[index];
+                        setting.AppInfo.Main_USBModelName = modelNames[index];
                         toolStripComboBox_Port_SelectedIndexChanged(null, null);
                         bHaveModel = true;
                         break;
@@ -2145,7 +2144,7 @@ namespace Printer_Utility
                     else
                     {
                         setting.AppInfo.Main_USBDevicePath = devicePaths[0];
-                        setting.AppInfo.Main_USBModelName = deviceKey1[0];
+                        setting.AppInfo.Main_USBModelName = modelNames[0];
                     }
                     toolStripComboBox_Port_SelectedIndexChanged(null, null);
                 }
@@ -2155,8 +2154,8 @@ namespace Printer_Utility
         #region Dropdown menu: Setting/progress form
         private void addDateTimeInformationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AddDataTimeInfo = !AddDataTimeInfo;
-            addDateTimeInformationToolStripMenuItem.Checked = AddDataTimeInfo;
+            AddDateTimeInfo = !AddDateTimeInfo;
+            addDateTimeInformationToolStripMenuItem.Checked = AddDateTimeInfo;
         }
 
         #endregion
@@ -2521,8 +2520,7 @@ namespace Printer_Utility
                     //(2)command: setnvrr
                     //Have DataFormat that it must return correctly DataFormat1, even though it is error.
                     int command = 33;
-                    string str1 = ArgCommand.Setnvrr(command);
-                    tmpstr = GetResponse(connection, str1, true);
+                    tmpstr = GetResponse(connection, ArgCommand.Setnvrr(command), true);
 
                     if (!string.IsNullOrEmpty(tmpstr))
                     {

@@ -135,9 +135,9 @@ namespace Printer_Utility
                         }
                         else
                         {
-                            string[] tmp = portInfo.Split(':');
-                            address = tmp[0];
-                            port = (2 <= tmp.Length) ? int.Parse(tmp[1]) : 9100;
+                            string[] addressAndPort = portInfo.Split(':');
+                            address = addressAndPort[0];
+                            port = (2 <= addressAndPort.Length) ? int.Parse(addressAndPort[1]) : TCPConnection.DefaultPort;
                         }
                         interFace = new TCPConnection(address, port);
                         break;
@@ -236,11 +236,10 @@ namespace Printer_Utility
 
         private static Setting LoadXMLFile(string xmlfile)
         {
-            Setting setting = null;
             // The path is split into folder and file name because Setting takes them separately.
             string xmlFolder = Path.GetDirectoryName(xmlfile);
             string xmlName = Path.GetFileName(xmlfile);
-			setting = new Setting(xmlFolder, xmlName);
+			Setting setting = new Setting(xmlFolder, xmlName);
             setting.Load();
 
             return setting;
@@ -1755,14 +1754,14 @@ namespace Printer_Utility
         /// </summary>
         public static bool TryParse(string[] args)
         {
-            bool flag = false;
+            bool isValid = false;
             OutputXMLCommand command = OutputXMLCommand.None;
             foreach (string item in args)
             {
                 switch (item)
                 {
                     case "-xml":
-                        flag = true;
+                        isValid = true;
                         command = OutputXMLCommand.XMLFile;
                         break;
                     default:
@@ -1771,36 +1770,36 @@ namespace Printer_Utility
                             case OutputXMLCommand.XMLFile:
                                 // The argument after "-xml" is taken as the file path, and the
                                 // result rests on whether that file exists.
-                                flag = File.Exists(item);
+                                isValid = File.Exists(item);
                                 command = OutputXMLCommand.None;
                                 break;
                             default:
                                 if (0 == item.IndexOf("-i="))
                                 {
-                                    flag = true;
+                                    isValid = true;
                                     command = OutputXMLCommand.None;
                                 }
                                 else if (0 == item.IndexOf("-p="))
                                 {
-                                    flag = true;
+                                    isValid = true;
                                     command = OutputXMLCommand.None;
                                 }
                                 else
                                 {
-                                    flag = false;
+                                    isValid = false;
                                 }
                                 break;
                         }
                         break;
                 }
 
-                if (!flag)
+                if (!isValid)
                 {
                     break;
                 }
             }
 
-            return flag && OutputXMLCommand.XMLFile != command && -1 != Array.IndexOf(args, "-xml");
+            return isValid && OutputXMLCommand.XMLFile != command && -1 != Array.IndexOf(args, "-xml");
         }
 
         /// <summary>
@@ -1809,9 +1808,9 @@ namespace Printer_Utility
         /// </summary>
         public static bool TryParse(string[] args, out string portname, out string portinfo, out uint project)
         {
-            bool flag = false;
+            bool isValid = false;
             OutputXMLCommand command = OutputXMLCommand.None;
-            portname = ((InterfaceType)InterfaceType.USB).ToString();
+            portname = InterfaceType.USB.ToString();
             portinfo = "";
             project = uint.MaxValue;
 
@@ -1820,20 +1819,20 @@ namespace Printer_Utility
                 switch (item)
                 {
                     case "-xml":
-                        flag = true;
+                        isValid = true;
                         command = OutputXMLCommand.XMLFile;
                         break;
                     default:
                         switch (command)
                         {
                             case OutputXMLCommand.XMLFile:
-                                flag = File.Exists(item);
+                                isValid = File.Exists(item);
                                 command = OutputXMLCommand.None;
                                 break;
                             default:
                                 if (0 == item.IndexOf("-i="))
                                 {
-                                    string temp = item.Substring(3, 1);
+                                    string interfaceNumber = item.Substring(3, 1);
                                     try
                                     {
                                         portinfo = item.Substring(5);
@@ -1848,36 +1847,36 @@ namespace Printer_Utility
 
                                     // int.Parse throws on a non-digit. That exception is not
                                     // caught here and leaves TryParse.
-                                    InterfaceType port = (InterfaceType)int.Parse(temp);
+                                    InterfaceType port = (InterfaceType)int.Parse(interfaceNumber);
                                     portname = port.ToDescriptionString();
-                                    flag = true;
+                                    isValid = true;
                                     command = OutputXMLCommand.None;
                                 }
                                 else if (0 == item.IndexOf("-p="))
                                 {
-                                    string temp = item.Substring(3);
+                                    string pageMask = item.Substring(3);
                                     // The page mask is hexadecimal. "-p=3" selects the pages whose
                                     // SETTING_PROJECT bits are 0x1 and 0x2.
-                                    project = uint.Parse(temp, System.Globalization.NumberStyles.HexNumber);
-                                    flag = true;
+                                    project = uint.Parse(pageMask, System.Globalization.NumberStyles.HexNumber);
+                                    isValid = true;
                                     command = OutputXMLCommand.None;
                                 }
                                 else
                                 {
-                                    flag = false;
+                                    isValid = false;
                                 }
                                 break;
                         }
                         break;
                 }
 
-                if (!flag)
+                if (!isValid)
                 {
                     break;
                 }
             }
 
-            return flag && OutputXMLCommand.XMLFile != command && -1 != Array.IndexOf(args, "-xml");
+            return isValid && OutputXMLCommand.XMLFile != command && -1 != Array.IndexOf(args, "-xml");
         }
 
         /// <summary>
