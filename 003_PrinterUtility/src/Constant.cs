@@ -8,8 +8,7 @@ namespace Printer_Utility
         public static string HelpFile = "Manual.chm"; 
 
         /// <summary>
-        /// No unit is given here. The other timeout is in milliseconds, so check the caller before
-        /// changing this one.
+        /// Read and write timeout of the status queries, in seconds as CreateInterface takes them.
         /// </summary>
         public static int GetStatusRWTimeout = 3;
         /// <summary>
@@ -59,8 +58,8 @@ namespace Printer_Utility
         };
 
         /// <summary>
-        /// Each limits table holds one row per UnitType. A row is presumably picked by matching
-        /// Type to the selected unit, so array order is not what links a row to a unit. Increment
+        /// Each limits table holds one row per UnitType. SetNumericUpDownCondition picks a row by
+        /// matching Type to the selected unit, so array order is not what links a row to a unit. Increment
         /// and DecimalPlaces go together: 0.1 with 1 place, 0.01 with 2, 1 with 0.
         /// </summary>
         public static NumberCondition[] strLabelWidth = new NumberCondition[]{
@@ -74,7 +73,8 @@ namespace Printer_Utility
 
         /// <summary>
         /// Here only the dots row has a non-zero range, from -800 to 800 dots. The mm and inch rows
-        /// have Maximum and Minimum both 0, which leaves 0 as the only value in those units.
+        /// have Maximum and Minimum both 0, so SetNumericUpDownCondition converts the dots range
+        /// for them.
         /// </summary>
         public static NumberCondition[] strPOSPPLZPositionX = new NumberCondition[]{
              new NumberCondition{Type = UnitType.mm,Maximum = 0,Minimum = 0,Increment=0.1M,DecimalPlaces = 1,Hexadecimal =false},
@@ -102,8 +102,8 @@ namespace Printer_Utility
          };
 
         /// <summary>
-        /// The opposite of the position tables: only mm has a range, ±12 mm. The inch and dots rows
-        /// are pinned to 0.
+        /// The opposite of the position tables: only mm has a range, ±12 mm, which the inch and dots
+        /// rows take converted.
         /// </summary>
         public static NumberCondition[] strPOSTearOff = new NumberCondition[]{
              new NumberCondition{Type = UnitType.mm,Maximum = 12M,Minimum = -12M,Increment=0.1M,DecimalPlaces = 1,Hexadecimal =false},
@@ -112,7 +112,7 @@ namespace Printer_Utility
          };
 
         /// <summary>
-        /// Only mm has a range, ±4 mm. The inch and dots rows are pinned to 0.
+        /// Only mm has a range, ±4 mm, which the inch and dots rows take converted.
         /// </summary>
         public static NumberCondition[] strPOSCutter = new NumberCondition[]{
              new NumberCondition{Type = UnitType.mm,Maximum = 4M,Minimum = -4M,Increment=0.1M,DecimalPlaces = 1,Hexadecimal =false},
