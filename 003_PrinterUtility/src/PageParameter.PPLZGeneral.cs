@@ -30,8 +30,8 @@ namespace Printer_Utility
             {
                 //41,42,151: 正數與數值範園判斷
                 //136: -152mm ~ 152mm
-                if ((41 == src.Command) || (42 == src.Command) || (151 == src.Command)
-                    || (136 == src.Command))
+                if (((int)INFO_PARAMETER_CODE.PRINT_OFFSET_X == src.Command) || ((int)INFO_PARAMETER_CODE.PRINT_OFFSET_Y == src.Command)
+                    || ((int)INFO_PARAMETER_CODE.STRIPPER_OFFSET == src.Command) || ((int)INFO_PARAMETER_CODE.CUTTER_OFFSET == src.Command))
                 {
                     // A negative value comes back as a signed Int32 and is kept as UInt32 here.
                     // The later (int)value cast gives the sign back, so -152 becomes 4294967144
@@ -48,7 +48,7 @@ namespace Printer_Utility
             #region <<取值及檢查並顯示>>
             switch (src.Command)
             {
-                case 23:
+                case (int)INFO_PARAMETER_CODE.PRINTER_METHOD:
                     // value is unsigned, so this one comparison also rejects values that would be
                     // negative as int. A value equal to Items.Count is already out of range,
                     // because indexes start at 0.
@@ -61,7 +61,7 @@ namespace Printer_Utility
                     // Invoke runs the assignment on the thread that owns the form's controls.
                     myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Supply_PrintMethod.SelectedIndex = (int)value));
                     break;
-                case 24:
+                case (int)INFO_PARAMETER_CODE.FEED_MODE:
                     if (value >= myForm.comboBox_PPLZ_Control_FeedKey.Items.Count)
                     {
                         string result = CombineString.ErrorDataForProgressBar(myForm.label_PPLZ_Feed_Key.Text,
@@ -70,7 +70,7 @@ namespace Printer_Utility
                     }
                     myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Control_FeedKey.SelectedIndex = (int)value));
                     break;
-                case 25:
+                case (int)INFO_PARAMETER_CODE.AUTO_HEADCHECK:
                     if (value >= myForm.comboBox_PPLZ_Control_AutoHeadCheck.Items.Count)
                     {
                         string result = CombineString.ErrorDataForProgressBar(myForm.label_PPLZ_Auto_Head_Check.Text,
@@ -79,7 +79,7 @@ namespace Printer_Utility
                     }
                     myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Control_AutoHeadCheck.SelectedIndex = (int)value));
                     break;
-                case 26:
+                case (int)INFO_PARAMETER_CODE.AUTO_CALIBRATION:
                     if (value >= myForm.comboBox_PPLZ_Control_AutoCalibration.Items.Count)
                     {
                         string result = CombineString.ErrorDataForProgressBar(myForm.label_PPLZ_Auto_Calibration.Text,
@@ -88,7 +88,7 @@ namespace Printer_Utility
                     }
                     myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Control_AutoCalibration.SelectedIndex = (int)value));
                     break;
-                case 43:
+                case (int)INFO_PARAMETER_CODE.LANGUAGE:
                     ivalue = (int)value;
                     if ((0 > ivalue) || (ivalue > 2))
                     {
@@ -104,7 +104,7 @@ namespace Printer_Utility
                         myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Supply_SensorType.SelectedIndex = ivalue));
                     }
                     break;
-                case 40:
+                case (int)INFO_PARAMETER_CODE.PRINTER_TYPE:
                     ivalue = (int)value;
                     if ((0 > ivalue) || (ivalue > 2))
                     {
@@ -120,7 +120,7 @@ namespace Printer_Utility
                     }
                     myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Supply_SensorType.SelectedIndex = ivalue));
                     break;
-                case 41:
+                case (int)INFO_PARAMETER_CODE.PRINT_OFFSET_X:
                     ivalue = (int)value;
                     // If the unit index is not 0, 1 or 2, decvalue stays 0 from its declaration,
                     // and that 0 is checked and shown instead of the printer's value.
@@ -150,7 +150,7 @@ namespace Printer_Utility
                     // pick up the value just received from the printer.
                     myForm.Invoke(new Action(() => myForm.numericUpDown_PPLZ_Position_Leave(null, null)));
                     break;
-                case 42:
+                case (int)INFO_PARAMETER_CODE.PRINT_OFFSET_Y:
                     ivalue = (int)value;
                     switch (myForm.CurrentPPLZPOSUnitIndex)
                     {
@@ -174,7 +174,7 @@ namespace Printer_Utility
                     myForm.Invoke(new Action(() => myForm.numericUpDown_PPLZ_Position_Y.Value = decvalue));
                     myForm.Invoke(new Action(() => myForm.numericUpDown_PPLZ_Position_Leave(null, null)));
                     break;
-                case 110:
+                case (int)INFO_PARAMETER_CODE.PRINT_METHOD:
                     if (value >= myForm.comboBox_PPLZ_Action_Cut.Items.Count)
                     {
                         string result = CombineString.ErrorDataForProgressBar(myForm.label_PPLZ_Cut.Text,
@@ -183,7 +183,7 @@ namespace Printer_Utility
                     }
                     myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Action_Cut.SelectedIndex = (int)value));
                     break;
-                case 120:
+                case (int)INFO_PARAMETER_CODE.TEAROFF:
                     if (value >= myForm.comboBox_PPLZ_Action_Peeler.Items.Count)
                     {
                         string result = CombineString.ErrorDataForProgressBar(myForm.label_PPLZ_Peeler.Text,
@@ -192,7 +192,7 @@ namespace Printer_Utility
                     }
                     myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Action_Peeler.SelectedIndex = (int)value));
                     break;
-                case 150:
+                case (int)INFO_PARAMETER_CODE.BACKFEED:
                     if (value >= myForm.comboBox_PPLZ_Action_Backfeed.Items.Count)
                     {
                         string result = CombineString.ErrorDataForProgressBar(myForm.label_PPLZ_Backfeed.Text,
@@ -201,7 +201,7 @@ namespace Printer_Utility
                     }
                     myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Action_Backfeed.SelectedIndex = (int)value));
                     break;
-                case 190:
+                case (int)INFO_PARAMETER_CODE.REPRINT_AFTER_ERROR:
                     if (value >= myForm.comboBox_PPLZ_Control_ReprintAfterError.Items.Count)
                     {
                         string result = CombineString.ErrorDataForProgressBar(myForm.label_PPLZ_Reprint_After_Error.Text,
@@ -210,7 +210,7 @@ namespace Printer_Utility
                     }
                     myForm.Invoke(new Action(() => myForm.comboBox_PPLZ_Control_ReprintAfterError.SelectedIndex = (int)value));
                     break;
-                case 181:
+                case (int)INFO_PARAMETER_CODE.PRINT_DARKNESS:
                     // The unsigned value is compared with the decimal Minimum and Maximum
                     // directly. No unit conversion applies to darkness or speed.
                     if ((value < myForm.numericUpDown_PPLZ_PrintDarkness.Minimum) ||
@@ -222,7 +222,7 @@ namespace Printer_Utility
                     }
                     myForm.Invoke(new Action(() => myForm.numericUpDown_PPLZ_PrintDarkness.Value = (int)value));
                     break;
-                case 161:
+                case (int)INFO_PARAMETER_CODE.PRINT_SPEED:
                     if ((value < myForm.numericUpDown_PPLZ_PrintSpeed.Minimum) ||
                         (value > myForm.numericUpDown_PPLZ_PrintSpeed.Maximum))
                     {
@@ -232,7 +232,7 @@ namespace Printer_Utility
                     }
                     myForm.Invoke(new Action(() => myForm.numericUpDown_PPLZ_PrintSpeed.Value = (int)value));
                     break;
-                case 100:
+                case (int)INFO_PARAMETER_CODE.WIDTH:
                     //"mm", "Inch";
                     ivalue = (int)value;
                     switch (myForm.CurrentPPLZLabelUnitIndex)
@@ -259,7 +259,7 @@ namespace Printer_Utility
                     // forms. A later unit switch then shows the printer's values.
                     myForm.Invoke(new Action(() => myForm.numericUpDown_PPLZ_Label_Leave(null, null)));
                     break;
-                case 101:
+                case (int)INFO_PARAMETER_CODE.LENGTH:
                     //"mm", "Inch";
                     ivalue = (int)value;
                     switch (myForm.CurrentPPLZLabelUnitIndex)
@@ -284,7 +284,7 @@ namespace Printer_Utility
                     myForm.Invoke(new Action(() => myForm.numericUpDown_PPLZ_LabelHeight.Value = decvalue));
                     myForm.Invoke(new Action(() => myForm.numericUpDown_PPLZ_Label_Leave(null, null)));
                     break;
-                case 151:
+                case (int)INFO_PARAMETER_CODE.STRIPPER_OFFSET:
                     //"mm", "Inch", "Dots"
                     ivalue = (int)value;
                     switch (myForm.CurrentPPLZPOSUnitIndex)
@@ -313,7 +313,7 @@ namespace Printer_Utility
                     myForm.Invoke(new Action(() => myForm.numericUpDown_PPLZ_TearOff.Value = decvalue));
                     myForm.Invoke(new Action(() => myForm.numericUpDown_PPLZ_Position_Leave(null, null)));
                     break;
-                case 136:
+                case (int)INFO_PARAMETER_CODE.CUTTER_OFFSET:
                     //"mm", "Inch", "Dots"
                     ivalue = (int)value;
                     switch (myForm.CurrentPPLZPOSUnitIndex)

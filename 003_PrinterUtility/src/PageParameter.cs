@@ -501,12 +501,12 @@ namespace Printer_Utility
 				// A reply of zero to the all-settings query means the connected model has no
 				// Bluetooth. The returned message stops processing of this reply; no control is
 				// changed.
-				case 3100:
+				case (int)SendCommand.bluetoothget_allset:
 					value = ByteArrayConverter.ToUInt32(src.Data);
 					if (0 == value)
 						return GetResourceString.GetString("MSG_NO_BLUETOOTH_MODEL");
 					break;
-				case 3101:
+				case (int)SendCommand.bluetoothget_pin:
 					string tempStringPIN = Encoding.ASCII.GetString(src.Data);
 					// A PIN reply must be 4 to MaxLength characters and all digits. Otherwise an
 					// error text naming the field and the received value is returned, and the text
@@ -523,7 +523,7 @@ namespace Printer_Utility
 						myForm.Invoke(new Action(() => { myForm.textBox_BT_Pincode.Text = tempStringPIN; }));
 					}
 					break;
-				case 3102:
+				case (int)SendCommand.bluetoothget_name:
 					string tempStringName = Encoding.ASCII.GetString(src.Data);
 					// A name reply has no minimum length, so an empty name from the printer is
 					// accepted and shown.
@@ -538,7 +538,7 @@ namespace Printer_Utility
 						myForm.Invoke(new Action(() => { myForm.textBox_BT_DeviceName.Text = tempStringName; }));
 					}
 					break;
-				case 3103:
+				case (int)SendCommand.bluetoothget_bdaddress:
 					string strMacAddress = Encoding.ASCII.GetString(src.Data);
 					try
 					{
@@ -553,7 +553,7 @@ namespace Printer_Utility
 						return strErrorInfo;
 					}
 					break;
-				case 60:
+				case (int)SendCommand.GetInquiryMethod:
 					value = ByteArrayConverter.ToUInt32(src.Data);
 					// The value is unsigned, so only the upper bound needs checking. After this
 					// check the cast to int cannot overflow or go negative.
