@@ -1457,7 +1457,7 @@ namespace Printer_Utility
                     {
                         // Keys are written only when WEP is neither -1 nor 0. The continue skips
                         // both the increment and the append, which keeps the header count right.
-                        bool isSet = (-1 != appinfo.Parameter_WLAN_WEP && 0 != (int)appinfo.Parameter_WLAN_WEP) ? true : false;
+                        bool isSet = (-1 != appinfo.Parameter_WLAN_WEP && 0 != appinfo.Parameter_WLAN_WEP) ? true : false;
                         switch (i)
                         {
                             case 0:
@@ -1501,7 +1501,7 @@ namespace Printer_Utility
                 {
                     // The key index follows the same rule as the keys: it is written only when WEP
                     // is neither -1 nor 0.
-                    bool isSet = (-1 != appinfo.Parameter_WLAN_WEP && 0 != (int)appinfo.Parameter_WLAN_WEP) ? true : false;
+                    bool isSet = (-1 != appinfo.Parameter_WLAN_WEP && 0 != appinfo.Parameter_WLAN_WEP) ? true : false;
                     if (isSet)
                     {
                         commandCount++;
