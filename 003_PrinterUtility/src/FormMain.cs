@@ -1368,12 +1368,12 @@ namespace Printer_Utility
                     {
                         // The info reply is comma-separated; its third field is the DPI value as a
                         // decimal string. Only a known value changes the DPI box.
-                        string tmpstr = GetResponse(connection, Constant.strInfo, true);
-                        string[] stra = tmpstr.Split(',');
+                        string response = GetResponse(connection, Constant.strInfo, true);
+                        string[] fields = response.Split(',');
 
                         foreach (DPIData str_dpi in Constant.strDPI)
                         {
-                            if (stra[2].Equals(str_dpi.Value.ToString(CultureInfo.InvariantCulture)))
+                            if (fields[2].Equals(str_dpi.Value.ToString(CultureInfo.InvariantCulture)))
                             {
                                 // Invoke is needed because this runs on the progress form's worker
                                 // thread.
@@ -2468,12 +2468,12 @@ namespace Printer_Utility
                 {
                     //(1)ZBI: Version
                     //[Version, Emulation, DPI, ClippingPath, Erase]
-                    string tmpstr = GetResponse(connection, ArgCommand.Info(), true);
+                    string response = GetResponse(connection, ArgCommand.Info(), true);
 
-                    if (!string.IsNullOrEmpty(tmpstr))
+                    if (!string.IsNullOrEmpty(response))
                     {
                         // Reply fields: model name, emulation, DPI, then more.
-                        string[] strstr = tmpstr.Split(',');
+                        string[] fields = response.Split(',');
                         // ZBI Name
 
                         foreach (ModelData str_e in Constant.strModel)
@@ -2483,12 +2483,12 @@ namespace Printer_Utility
                             // known models must come before it.
                             if (string.IsNullOrEmpty(str_e.Value))
                             {
-                                this.Invoke(new Action(() => toolStripComboBox_Model.Text = "New - " + strstr[0]));
+                                this.Invoke(new Action(() => toolStripComboBox_Model.Text = "New - " + fields[0]));
                                 break;
                             }
                             else
                             {
-                                if (strstr[0].Equals(str_e.Value))
+                                if (fields[0].Equals(str_e.Value))
                                 {
                                     this.Invoke(new Action(() => toolStripComboBox_Model.Text = str_e.Name));
                                     break;
@@ -2500,7 +2500,7 @@ namespace Printer_Utility
                         {
                             // The emulation field is one character whose code is the emulation
                             // value; for example, Convert.ToChar(48) gives "0".
-                            if (strstr[1].Equals(Convert.ToChar(str_e.Value).ToString()))
+                            if (fields[1].Equals(Convert.ToChar(str_e.Value).ToString()))
                             {
                                 this.Invoke(new Action(() => toolStripComboBox_Emulation.Text = str_e.Name));
                                 break;
@@ -2509,7 +2509,7 @@ namespace Printer_Utility
                         // DPIName
                         foreach (DPIData str_dpi in Constant.strDPI)
                         {
-                            if (strstr[2].Equals(str_dpi.Value.ToString(CultureInfo.InvariantCulture)))
+                            if (fields[2].Equals(str_dpi.Value.ToString(CultureInfo.InvariantCulture)))
                             {
                                 this.Invoke(new Action(() => toolStripComboBox_DPI.Text = str_dpi.Name));
                                 break;
@@ -2520,13 +2520,13 @@ namespace Printer_Utility
                     //(2)command: setnvrr
                     //Have DataFormat that it must return correctly DataFormat1, even though it is error.
                     int command = 33;
-                    tmpstr = GetResponse(connection, ArgCommand.Setnvrr(command), true);
+                    response = GetResponse(connection, ArgCommand.Setnvrr(command), true);
 
-                    if (!string.IsNullOrEmpty(tmpstr))
+                    if (!string.IsNullOrEmpty(response))
                     {
                         // The reply line gives the item count, and GetSetnvrrResponse reads the
                         // items that follow.
-                        List<ReceiveFormat> datas = GetSetnvrrResponse(connection, System.Convert.ToInt32(tmpstr, 10));
+                        List<ReceiveFormat> datas = GetSetnvrrResponse(connection, System.Convert.ToInt32(response, 10));
                         foreach (ReceiveFormat data in datas)
                         {
                             if (data.Command == command)
